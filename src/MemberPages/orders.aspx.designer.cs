@@ -1,0 +1,7 @@
+namespace ComputerStore.MemberPages
+{
+    public partial class orders
+    {
+        protected global::System.Web.UI.WebControls.Literal orderHolder;
+    }
+}

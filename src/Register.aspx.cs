@@ -1,0 +1,102 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using MySql.Data;
+using MySql.Data.MySqlClient;
+using System.Data.Sql;
+
+
+namespace ComputerStore
+{
+    public partial class Register : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+        public void checkUsername(object source, ServerValidateEventArgs args)
+        {
+            string databaseConnectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD";
+            string query = "SELECT COUNT(*) FROM customers WHERE username = @username";
+
+            using (MySqlConnection conn = new MySqlConnection(databaseConnectionString))
+            {
+                conn.Open();
+                using (MySqlCommand cmd = new MySqlCommand(query, conn))
+                {                    
+                    cmd.Parameters.AddWithValue("@username", username.Text);
+                    object exists = cmd.ExecuteScalar();
+                    int count = 0;
+
+                    if (exists != null)
+                    {
+                        count = Convert.ToInt32(exists);
+                    }
+
+                    args.IsValid = (count == 0);
+                }
+            }
+        }
+
+
+
+        protected void submit_button_Click(object sender, EventArgs e)
+        {
+            string theUsername = username.Text.ToString();
+            string fName = first_name.Text.ToString();
+            string lName = last_name.Text.ToString();
+            string theAddress = address.Text.ToString();
+            string thePhone = phone.Text.ToString();
+            string theEmail = email.Text.ToString();
+            string thePassword = password.Text.ToString();
+            string theSecurity1 = security1.Text.ToString();
+            string theAnswer1 = answer1.Text.ToString();
+            string theSecurity2 = security2.Text.ToString();
+            string theAnswer2 = answer2.Text.ToString();
+            string theSecurity3 = security3.Text.ToString();
+            string theAnswer3 = answer3.Text.ToString();
+
+            //secondary validations
+            if (!Page.IsValid)
+            {
+                return;
+            }
+
+            //sql insert statement
+            MySqlConnection conn = new MySqlConnection();
+            conn.ConnectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD";
+            conn.Open();
+            MySqlCommand command = new MySqlCommand();
+            command.CommandText = "INSERT INTO `customers` (username, first_name, last_name, address, phone_no, registration_date, password, question1, answer1, question2, answer2, question3, answer3, email) VALUES (@username, @first_name, @last_name, @address, @phone_no, @registration_date, @password, @question1, @answer1, @question2, @answer2, @question3, @answer3, @email);";
+            command.Parameters.AddWithValue("@username", theUsername);
+            command.Parameters.AddWithValue("@first_name", fName);
+            command.Parameters.AddWithValue("@last_name", lName);
+            command.Parameters.AddWithValue("@address", theAddress);
+            command.Parameters.AddWithValue("@phone_no", thePhone);
+            command.Parameters.AddWithValue("@registration_date", DateTime.Now.ToString("yyyy-MM-dd"));
+            command.Parameters.AddWithValue("@password", thePassword);
+            command.Parameters.AddWithValue("@question1", theSecurity1);
+            command.Parameters.AddWithValue("@answer1", theAnswer1);
+            command.Parameters.AddWithValue("@question2", theSecurity2);
+            command.Parameters.AddWithValue("@answer2", theAnswer2);
+            command.Parameters.AddWithValue("@question3", theSecurity3);
+            command.Parameters.AddWithValue("@answer3", theAnswer3);
+            command.Parameters.AddWithValue("@email", theEmail);
+
+            command.Connection = conn;
+            command.ExecuteNonQuery();
+
+
+            //creating session variables
+            Session["username"] = theUsername;
+            Session["fName"] = fName;
+            Session["loggedIn"] = "true";
+
+
+            //redirect after
+            Response.Redirect("default.aspx");
+
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Net;
+using System.Net.Mail;
+using System.Web.UI;
+
+namespace ComputerStore
+{
+    public partial class contact : System.Web.UI.Page
+    {   
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        
+        }
+
+        protected void SendEmail()
+        {
+            string email = "contact@shop.example";
+            string subject = this.subject.Text.ToString();
+
+            string body = "From: " + this.name.Text + "\n";
+            body += "Client Email Address: " + this.email.Text + "\n";
+            body += "Subject: " + this.subject.Text + "\n";
+            body += "Client Question: \n" + this.question.Text + "\n";
+
+            SmtpClient smtp = new SmtpClient();
+            smtp.Host = "smtp.gmail.com";
+            smtp.Port = 587;
+            smtp.EnableSsl = true;
+            smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
+            smtp.Credentials = new NetworkCredential(email, "<smtp-password>");
+            smtp.Timeout = 20000;
+            smtp.Send(email, email, subject, body);
+        }
+
+        protected void Button1_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                SendEmail();
+                ScriptManager.RegisterClientScriptBlock(this.Page, GetType(), "Script1", "alert('Thank you for your message, we will get back to you as soon as possible! You will now be redirected to the main page.'); window.location.href = 'default.aspx';", true);
+            } catch(Exception ex)
+            {
+            }
+        }
+    }
+}

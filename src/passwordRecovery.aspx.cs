@@ -1,0 +1,161 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using MySql.Data;
+using MySql.Data.MySqlClient;
+using System.Data;
+using System.Web.UI.HtmlControls;
+
+namespace ComputerStore
+{
+    public partial class passwordRecovery : System.Web.UI.Page
+    {
+        private DataSet questionsAndAnswers;
+        private string confirmedUsername = "";
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+
+        protected void btnSubmitUsername_Click(object sender, EventArgs e)
+        {
+            errorLabel.Text = "";
+            string username = usernameInput.Value.ToString();
+
+            questionsAndAnswers = getQuestions(username);
+
+            if (questionsAndAnswers.Tables[0].Rows.Count == 0)
+            {
+                errorLabel.Text = "That username does not exist!";
+
+            }else
+            {
+                question1Label.Text = questionsAndAnswers.Tables[0].Rows[0]["question1"].ToString();
+                question2Label.Text = questionsAndAnswers.Tables[0].Rows[0]["question2"].ToString();
+                question3Label.Text = questionsAndAnswers.Tables[0].Rows[0]["question3"].ToString();
+                securityQuestionsPanel.Visible = true;
+                confirmedUsername = username;
+                Session["username"] = confirmedUsername;
+                usernameInput.Value = "";
+                usernameLabel.Visible = false;
+                usernameInput.Visible = false;
+                usernameBtn.Visible = false;
+                RequiredUsername.Enabled = false;
+
+            }
+
+            
+            
+        }
+
+        protected void btnSubmitAnswers_Click(object sender, EventArgs e)
+        {
+            questionsAndAnswers = getQuestions(Session["username"].ToString());
+            string answer1_db = questionsAndAnswers.Tables[0].Rows[0]["answer1"].ToString();
+            string answer2_db = questionsAndAnswers.Tables[0].Rows[0]["answer2"].ToString();
+            string answer3_db = questionsAndAnswers.Tables[0].Rows[0]["answer3"].ToString();
+
+            string theAnswer1 = answer1.Value.ToString();
+            string theAnswer2 = answer2.Value.ToString();
+            string theAnswer3 = answer3.Value.ToString();
+
+
+            if (theAnswer1 == answer1_db && theAnswer2 == answer2_db && theAnswer3 == answer3_db)
+            {
+                passRecoveryPanel.Visible = true;
+                securityQuestionsPanel.Visible = false;
+                RequiredFieldValidator1.Enabled = false;
+                RequiredFieldValidator2.Enabled = false;
+                RequiredFieldValidator3.Enabled = false;
+
+                resultLabel.Text = "You may now update your password.";
+            }
+            else
+            {
+                resultLabel.Text = "Your answers were not correct.";
+            }
+        }
+
+        private int updatePassword(string newPass)
+        {
+            MySqlConnection connection = new MySqlConnection();
+            connection.ConnectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD";
+            connection.Open();
+
+            string username = Session["username"].ToString();
+            string table = "customers";
+
+            int result = 0;
+            MySqlCommand command = new MySqlCommand();
+
+            command.CommandText = "UPDATE `" + table + "` SET password=@password WHERE `" + table + "`.`username`=@username;";
+            command.Parameters.AddWithValue("@password", newPass);
+            command.Parameters.AddWithValue("@username", username);
+
+            command.Connection = connection;
+            result = command.ExecuteNonQuery();
+
+            if (connection.State != System.Data.ConnectionState.Closed)
+            {
+                connection.Close();
+            }
+
+
+
+            return result;
+        }
+
+        private DataSet getQuestions(string theUsername)
+        {
+            MySqlConnection conn = new MySqlConnection();
+            conn.ConnectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD";
+            DataSet ds = new DataSet();
+
+            try
+            {
+                conn.Open();
+                string sqlQuery = "SELECT question1, question2, question3, answer1, answer2, answer3 FROM customers WHERE customers.username = @username;";
+                MySqlDataAdapter dataAdapter = new MySqlDataAdapter(sqlQuery, conn);
+                dataAdapter.SelectCommand.Parameters.AddWithValue("@username", theUsername);
+                dataAdapter.Fill(ds, "customers");
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.ToString());
+            }
+            finally
+            {
+                if (conn.State != System.Data.ConnectionState.Closed)
+                {
+                    conn.Close();
+                }
+            }
+
+            return ds;
+        }
+        protected void Button2_Click(object sender, EventArgs e)
+        {
+            if (Page.IsValid)
+            {
+                //validations are okay, update the password
+                int result = updatePassword(password2.Text);
+                if (result == 1)
+                {
+                    resultLabel.Text = "Password Successfully updated! Please try loggin in.";
+                    resultLabel.Visible = true;
+                }
+                           
+
+            }
+            else
+            {
+                //validations aren't okay don't update the password
+                resultLabel.Text = "Password was not updated!";
+                resultLabel.Visible = true;
+            }
+
+            
+        }
+    }
+}
