@@ -29,7 +29,7 @@ namespace ComputerStore
         }
         protected bool authenticateUser(string theUsername, string thePassword)
         {
-            string connectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=<db-password>";
+            string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
             MySqlConnection conn = new MySqlConnection(connectionString);
             conn.Open();
 

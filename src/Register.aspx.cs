@@ -17,7 +17,7 @@ namespace ComputerStore
         }
         public void checkUsername(object source, ServerValidateEventArgs args)
         {
-            string databaseConnectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD";
+            string databaseConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
             string query = "SELECT COUNT(*) FROM customers WHERE username = @username";
 
             using (MySqlConnection conn = new MySqlConnection(databaseConnectionString))
@@ -65,7 +65,7 @@ namespace ComputerStore
 
             //sql insert statement
             MySqlConnection conn = new MySqlConnection();
-            conn.ConnectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD";
+            conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
             conn.Open();
             MySqlCommand command = new MySqlCommand();
             command.CommandText = "INSERT INTO `customers` (username, first_name, last_name, address, phone_no, registration_date, password, question1, answer1, question2, answer2, question3, answer3, email) VALUES (@username, @first_name, @last_name, @address, @phone_no, @registration_date, @password, @question1, @answer1, @question2, @answer2, @question3, @answer3, @email);";

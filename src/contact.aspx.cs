@@ -23,11 +23,7 @@ namespace ComputerStore
             body += "Client Question: \n" + this.question.Text + "\n";
 
             SmtpClient smtp = new SmtpClient();
-            smtp.Host = "smtp.gmail.com";
-            smtp.Port = 587;
-            smtp.EnableSsl = true;
             smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
-            smtp.Credentials = new NetworkCredential(email, "<smtp-password>");
             smtp.Timeout = 20000;
             smtp.Send(email, email, subject, body);
         }

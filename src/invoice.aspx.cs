@@ -136,7 +136,7 @@ namespace ComputerStore
         }
         private MyDataType.DataSet getRows(string type, string id)
         {
-            string connectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=<db-password>";
+            string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
            
             MySqlConnection conn = new MySqlConnection();
             conn.ConnectionString = connectionString;
@@ -165,7 +165,7 @@ namespace ComputerStore
         }
         protected string getColValue(string tableName, string discriminator, string id, string column)
         {
-            string connectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=<db-password>";
+            string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
 
             MySqlConnection conn = new MySqlConnection();
             conn.ConnectionString = connectionString;

@@ -107,7 +107,7 @@ namespace ComputerStore
         private DataSet GetProductRows(int x)
         {
             MySqlConnection conn = new MySqlConnection();
-            conn.ConnectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD";
+            conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
             string type = Request.QueryString["type"].ToString();
             string sql = "SELECT model, name, price FROM `" + type.Replace("`", "``") + "`;";
             DataSet ds = new DataSet();

@@ -133,7 +133,7 @@ namespace ComputerStore
         }
         private string getColValue(string columnName, string table, string discriminatorName, string discriminatorValue)
         {
-            string connectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=<db-password>";
+            string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
             MySqlConnection conn = new MySqlConnection(connectionString);
             conn.Open();
 
@@ -157,7 +157,7 @@ namespace ComputerStore
         }
         private DataSet getDataSet(string query, string tableName, string model = null)
         {
-            string connectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=<db-password>";
+            string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
 
             MySqlConnection conn = new MySqlConnection();
             conn.ConnectionString = connectionString;
@@ -193,7 +193,7 @@ namespace ComputerStore
         }
         private string getStarRating()
         {
-            string connectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=<db-password>";
+            string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
             MySqlConnection conn = new MySqlConnection(connectionString);
             conn.Open();
 
@@ -334,7 +334,7 @@ namespace ComputerStore
 
             if (index != -1)
             {
-                ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "text", "addToQuantity('packageOrders', '" + System.Web.HttpUtility.JavaScriptStringEncode(packageId) + "', '" + System.Web.HttpUtility.JavaScriptStringEncode(packageQuantity) + "')", true);
+                ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(), "text", "addToQuantity('packageOrders', '" + System.Web.HttpUtility.JavaScriptStringEncode(packageId) + "', '" + System.Web.HttpUtility.JavaScriptStringEncode(packageQuantity) + "');", true);
 
                 return;
             }

@@ -80,7 +80,7 @@ namespace ComputerStore
         private int updatePassword(string newPass)
         {
             MySqlConnection connection = new MySqlConnection();
-            connection.ConnectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD";
+            connection.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
             connection.Open();
 
             string username = Session["username"].ToString();
@@ -109,7 +109,7 @@ namespace ComputerStore
         private DataSet getQuestions(string theUsername)
         {
             MySqlConnection conn = new MySqlConnection();
-            conn.ConnectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD";
+            conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
             DataSet ds = new DataSet();
 
             try

@@ -49,7 +49,7 @@ namespace ComputerStore
                 if (theIndex != -1)
                 {
                     //record already exists so we want to add quantity
-                    ScriptManager.RegisterStartupScript(Page, Page.GetType(), "text", "addToQuantity('productOrders', '" + HttpUtility.JavaScriptStringEncode(model) + "', '" + HttpUtility.JavaScriptStringEncode(productQuantity) + "')", true);
+                    ScriptManager.RegisterStartupScript(Page, Page.GetType(), "text", "addToQuantity('productOrders', '" + HttpUtility.JavaScriptStringEncode(model) + "', '" + HttpUtility.JavaScriptStringEncode(productQuantity) + "');", true);
                 }else
                 {
                     Response.Cookies["productOrders"].Value = Request.Cookies["productOrders"].Value + "|" + type + "," + model + "," + productQuantity;
@@ -64,7 +64,7 @@ namespace ComputerStore
         }
         private string getColValue(string columnName)
         {
-            MySqlConnection conn = new MySqlConnection("Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD");
+            MySqlConnection conn = new MySqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString);
             conn.Open();
 
             string type = Request.QueryString["type"].ToString();
@@ -97,7 +97,7 @@ namespace ComputerStore
 
         private string getStarRating()
         {
-            MySqlConnection conn = new MySqlConnection("Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD");
+            MySqlConnection conn = new MySqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString);
             conn.Open();
 
 
@@ -236,7 +236,7 @@ namespace ComputerStore
         private DataSet getReviewRows()
         {
             MySqlConnection conn = new MySqlConnection();
-            conn.ConnectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD";
+            conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
 
             string theModel = Request.QueryString["model"].ToString();
 

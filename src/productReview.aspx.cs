@@ -59,7 +59,7 @@ namespace ComputerStore
         {
 
             MySqlConnection conn = new MySqlConnection();
-            conn.ConnectionString = "Server=localhost;Database=fcs;Uid=newuser8;Pwd=YOUR_DB_PASSWORD";
+            conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
 
             string todaysDate = DateTime.Today.ToString("dd-MM-yyyy");
             bool resultMessage = true;

@@ -339,7 +339,7 @@ namespace ComputerStore
         private string getColValue(string columnName, string type, string model)
         {
 
-            MySqlConnection conn = new MySqlConnection("Server=localhost;Database=fcs;Uid=DB_USER;Pwd=DB_PASSWORD");
+            MySqlConnection conn = new MySqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString);
 
             //open connection
             conn.Open();
@@ -372,7 +372,7 @@ namespace ComputerStore
                 if (Session["loggedIn"].ToString() == "true")
                 {
                     MySqlConnection conn = new MySqlConnection();
-                    conn.ConnectionString = "Server=localhost;Database=fcs;Uid=DB_USER;Pwd=DB_PASSWORD";
+                    conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
                     conn.Open();
 
                     string username = Session["username"].ToString();

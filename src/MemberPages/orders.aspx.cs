@@ -66,7 +66,7 @@ namespace ComputerStore.MemberPages
             //initialize SQL connection
             MySqlConnection conn = new MySqlConnection();
 
-            conn.ConnectionString = "Server=localhost;Database=fcs;Uid=DB_USER;Pwd=DB_PASSWORD";
+            conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
             DataSet ds = new DataSet();
 
             try
