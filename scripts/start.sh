@@ -4,7 +4,7 @@
 set -euo pipefail
 root=$(cd "$(dirname "$0")/.." && pwd)
 run="$root/.run"
-mkdir -p "$run/tmp" "$run/mail"
+mkdir -p "$run/tmp" "$run/mail/cur" "$run/mail/new" "$run/mail/tmp"
 dotnet build "$root/src/ComputerStore.csproj" -nologo -v quiet
 
 if ! mysqladmin ping >/dev/null 2>&1; then
