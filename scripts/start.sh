@@ -19,7 +19,7 @@ fi
 /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$run/mail" >"$run/smtp.log" 2>&1 &
 echo $! > "$run/smtp.pid"
 
-MONO_IOMAP=all fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 >"$run/fastcgi.log" 2>&1 &
+fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 >"$run/fastcgi.log" 2>&1 &
 echo $! > "$run/fastcgi.pid"
 
 sed "s#SITE_ROOT#$root/src#" "$root/conf/nginx.conf" > "$run/nginx.conf"
