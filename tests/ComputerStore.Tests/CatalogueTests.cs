@@ -107,7 +107,7 @@ namespace ComputerStore.Tests
             browser.Control("theReview").SendKeys("No title here.");
             browser.Driver.FindElement(By.CssSelector("input[name=rating][value='3']")).Click();
             browser.Control("LinkButton1").Click();
-            Assert.True(browser.Control("RequiredFieldValidator2").Displayed);
+            Assert.True(browser.Shows("RequiredFieldValidator2"));
             Assert.Contains("Please enter a title.", browser.Text);
 
             browser.Open("product.aspx?type=ram&model=RAM-200");

@@ -38,14 +38,14 @@ namespace ComputerStore.Tests
             browser.Control("subject").SendKeys("Hello");
             browser.Control("question").SendKeys("Anyone there?");
             browser.Control("btnSubmit").Click();
-            Assert.True(browser.Control("RegularExpressionValidator23").Displayed);
+            Assert.True(browser.Shows("RegularExpressionValidator23"));
 
             browser.Control("email").Clear();
             browser.Control("email").SendKeys("pat@example.com");
             browser.Control("question").Clear();
             browser.Control("btnSubmit").Click();
             Assert.False(browser.Control("RegularExpressionValidator23").Displayed);
-            Assert.True(browser.Control("RequiredFieldValidator3").Displayed);
+            Assert.True(browser.Shows("RequiredFieldValidator3"));
             Assert.Equal(before, Directory.GetFiles(Inbox).Length);
         }
     }

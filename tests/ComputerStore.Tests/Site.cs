@@ -102,6 +102,13 @@ namespace ComputerStore.Tests
         public IWebElement Control(string id) => Driver.FindElement(By.Id("ctl00_MainContent_" + id));
         public string Text => Driver.FindElement(By.TagName("body")).Text;
 
+        // Whether the control shows within a few seconds: a javascript: link runs its script after the click returns.
+        public bool Shows(string id)
+        {
+            try { return new OpenQA.Selenium.Support.UI.WebDriverWait(Driver, TimeSpan.FromSeconds(5)).Until(d => Control(id).Displayed); }
+            catch (WebDriverTimeoutException) { return false; }
+        }
+
         // Clicks a control that leaves the page, and waits until the next page has replaced it; returns the alert accepted on the way.
         public string ClickAndWait(IWebElement element, bool alertFirst = false)
         {
