@@ -116,7 +116,7 @@ namespace ComputerStore.Tests
             string alert = alertFirst ? AcceptAlert() : null;
             new OpenQA.Selenium.Support.UI.WebDriverWait(Driver, TimeSpan.FromSeconds(20)).Until(d =>
             {
-                try { return !element.Enabled; } catch (StaleElementReferenceException) { return true; }
+                try { return !element.Enabled; } catch (WebDriverException) { return true; } // stale, or torn down mid-navigation
             });
             return alert;
         }
