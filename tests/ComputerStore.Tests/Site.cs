@@ -7,6 +7,7 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
+using OpenQA.Selenium.Support.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -105,7 +106,7 @@ namespace ComputerStore.Tests
         // Whether the control shows within a few seconds: a javascript: link runs its script after the click returns.
         public bool Shows(string id)
         {
-            try { return new OpenQA.Selenium.Support.UI.WebDriverWait(Driver, TimeSpan.FromSeconds(5)).Until(d => Control(id).Displayed); }
+            try { return new WebDriverWait(Driver, TimeSpan.FromSeconds(5)).Until(d => Control(id).Displayed); }
             catch (WebDriverTimeoutException) { return false; }
         }
 
@@ -114,7 +115,7 @@ namespace ComputerStore.Tests
         {
             element.Click();
             string alert = alertFirst ? AcceptAlert() : null;
-            new OpenQA.Selenium.Support.UI.WebDriverWait(Driver, TimeSpan.FromSeconds(20)).Until(d =>
+            new WebDriverWait(Driver, TimeSpan.FromSeconds(20)).Until(d =>
             {
                 try { return !element.Enabled; } catch (WebDriverException) { return true; } // stale, or torn down mid-navigation
             });
@@ -123,7 +124,7 @@ namespace ComputerStore.Tests
 
         public string AcceptAlert()
         {
-            var alert = new OpenQA.Selenium.Support.UI.WebDriverWait(Driver, TimeSpan.FromSeconds(10)).Until(d =>
+            var alert = new WebDriverWait(Driver, TimeSpan.FromSeconds(10)).Until(d =>
             {
                 try { return d.SwitchTo().Alert(); } catch (NoAlertPresentException) { return null; }
             });
