@@ -62,7 +62,8 @@ INSERT INTO monitors VALUES
   ('MON-600', 'UltraWide 34in', 599.99, 'A 34 inch ultrawide monitor.', '<ul><li>34 inch</li><li>3440x1440</li></ul>');
 INSERT INTO keyboards VALUES
   ('KEY-100', 'Basic USB Keyboard', 19.99, 'A plain wired keyboard.', '<ul><li>USB</li></ul>'),
-  ('KEY-200', 'Mechanical Keyboard', 89.99, 'A mechanical keyboard with blue switches.', '<ul><li>USB</li><li>Mechanical</li></ul>');
+  ('KEY-200', 'Mechanical Keyboard', 89.99, 'A mechanical keyboard with blue switches.', '<ul><li>USB</li><li>Mechanical</li></ul>'),
+  ('KEY-200W', 'Mechanical Keyboard White', 94.99, 'The mechanical keyboard in white.', '<ul><li>USB</li><li>Mechanical</li></ul>');
 INSERT INTO mice VALUES
   ('MOU-100', 'Optical Mouse', 14.99, 'A plain wired mouse.', '<ul><li>USB</li></ul>'),
   ('MOU-200', 'Wireless Mouse', 39.99, 'A wireless mouse.', '<ul><li>2.4 GHz</li></ul>');
@@ -84,11 +85,15 @@ INSERT INTO operatingsys VALUES
 
 INSERT INTO packages VALUES
   ('PKG-100', 'Home Office Bundle', 'MON-100', 'KEY-100', 'MOU-100', 'HDD-100', 'RAM-100', 'CPU-100', 'GPU-100', 'OS-100', 599.99),
-  ('PKG-200', 'Gamer Bundle', 'MON-400', 'KEY-200', 'MOU-200', 'HDD-200', 'RAM-200', 'CPU-200', 'GPU-200', 'OS-200', 1499.99);
+  ('PKG-200', 'Gamer Bundle', 'MON-400', 'KEY-200', 'MOU-200', 'HDD-200', 'RAM-200', 'CPU-200', 'GPU-200', 'OS-200', 1499.99),
+  ('PKG-200-PRO', 'Gamer Pro Bundle', 'MON-600', 'KEY-200', 'MOU-200', 'HDD-200', 'RAM-200', 'CPU-200', 'GPU-200', 'OS-200', 1899.99);
 
+-- Passwords and security answers are stored hashed (src/Secret.cs): jdoe's password is secret1, the answers blue, Toronto, Rex.
 INSERT INTO customers VALUES
-  ('jdoe', 'John', 'Doe', '12 Main Street', '555-0100', '2026-01-15', 'secret1',
-   'What is your favourite colour?', 'blue', 'What city were you born in?', 'Toronto', 'What is your pet''s name?', 'Rex',
+  ('jdoe', 'John', 'Doe', '12 Main Street', '555-0100', '2026-01-15', 'pbkdf2:BitqHiYAS08cS8/b1m1OTg==:XznVS6VgsMRUc7tn1PgHXdtByk51tOs8lAk6CzkWrzA=',
+   'What is your favourite colour?', 'pbkdf2:L3tYf6BXog2PqCbErID91g==:QS5h37zGEEweUSZRnvAN0D7Sr60+v6bkJ2lNL9qqrCQ=',
+   'What city were you born in?', 'pbkdf2:BK3rAgOdnsXQArdUnwnX3w==:dU+y9rdLpKj3eM71q82ZFyGlayae5O3dQ1FkOjZKwSo=',
+   'What is your pet''s name?', 'pbkdf2:s5m5j3X7grgha7yndx2kyA==:1RlvYo1b6IbwpsTL6TnwUUkbN58cjONKtdXFCQ6v6Uc=',
    'jdoe@example.com');
 
 INSERT INTO reviews VALUES

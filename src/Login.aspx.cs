@@ -30,38 +30,45 @@ namespace ComputerStore
         protected bool authenticateUser(string theUsername, string thePassword)
         {
             string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
-            MySqlConnection conn = new MySqlConnection(connectionString);
-            conn.Open();
-
-            string fName = "";
-
-            MySqlCommand cmd = conn.CreateCommand();
-
-            cmd.CommandText = "SELECT `first_name` FROM `customers` WHERE `customers`.`username` = @username AND `customers`.`password` = @password;";
-            cmd.Parameters.AddWithValue("@username", theUsername);
-            cmd.Parameters.AddWithValue("@password", thePassword);
-            MyData.MySqlClient.MySqlDataReader reader = cmd.ExecuteReader();
-            if (reader.HasRows)
+            using (MySqlConnection conn = new MySqlConnection(connectionString))
             {
-                while (reader.Read())
+                conn.Open();
+
+                string fName = "";
+
+                MySqlCommand storedCmd = conn.CreateCommand();
+                storedCmd.CommandText = "SELECT `password` FROM `customers` WHERE `customers`.`username` = @username;";
+                storedCmd.Parameters.AddWithValue("@username", theUsername);
+                string storedPassword = Convert.ToString(storedCmd.ExecuteScalar());
+
+                MySqlCommand cmd = conn.CreateCommand();
+
+                cmd.CommandText = "SELECT `first_name` FROM `customers` WHERE `customers`.`username` = @username AND `customers`.`password` = @password;";
+                cmd.Parameters.AddWithValue("@username", theUsername);
+                cmd.Parameters.AddWithValue("@password", Secret.Hash(thePassword, storedPassword));
+                MyData.MySqlClient.MySqlDataReader reader = cmd.ExecuteReader();
+                if (reader.HasRows)
                 {
-                    fName = reader["first_name"].ToString();
+                    while (reader.Read())
+                    {
+                        fName = reader["first_name"].ToString();
+                    }
                 }
+
+                conn.Close();
+                reader.Close();
+
+                if(fName != "")
+                {
+                    Session["username"] = theUsername;
+                    Session["fName"] = fName;
+                    Session["loggedIn"] = "true";
+
+                    return true;
+                }
+
+                return false;
             }
-
-            conn.Close();
-            reader.Close();
-
-            if(fName != "")
-            {
-                Session["username"] = theUsername;
-                Session["fName"] = fName;
-                Session["loggedIn"] = "true";
-
-                return true;
-            }
-            
-            return false;
         }
     }
 }

@@ -64,28 +64,30 @@ namespace ComputerStore
             }
 
             //sql insert statement
-            MySqlConnection conn = new MySqlConnection();
-            conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
-            conn.Open();
-            MySqlCommand command = new MySqlCommand();
-            command.CommandText = "INSERT INTO `customers` (username, first_name, last_name, address, phone_no, registration_date, password, question1, answer1, question2, answer2, question3, answer3, email) VALUES (@username, @first_name, @last_name, @address, @phone_no, @registration_date, @password, @question1, @answer1, @question2, @answer2, @question3, @answer3, @email);";
-            command.Parameters.AddWithValue("@username", theUsername);
-            command.Parameters.AddWithValue("@first_name", fName);
-            command.Parameters.AddWithValue("@last_name", lName);
-            command.Parameters.AddWithValue("@address", theAddress);
-            command.Parameters.AddWithValue("@phone_no", thePhone);
-            command.Parameters.AddWithValue("@registration_date", DateTime.Now.ToString("yyyy-MM-dd"));
-            command.Parameters.AddWithValue("@password", thePassword);
-            command.Parameters.AddWithValue("@question1", theSecurity1);
-            command.Parameters.AddWithValue("@answer1", theAnswer1);
-            command.Parameters.AddWithValue("@question2", theSecurity2);
-            command.Parameters.AddWithValue("@answer2", theAnswer2);
-            command.Parameters.AddWithValue("@question3", theSecurity3);
-            command.Parameters.AddWithValue("@answer3", theAnswer3);
-            command.Parameters.AddWithValue("@email", theEmail);
+            using (MySqlConnection conn = new MySqlConnection())
+            {
+                conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
+                conn.Open();
+                MySqlCommand command = new MySqlCommand();
+                command.CommandText = "INSERT INTO `customers` (username, first_name, last_name, address, phone_no, registration_date, password, question1, answer1, question2, answer2, question3, answer3, email) VALUES (@username, @first_name, @last_name, @address, @phone_no, @registration_date, @password, @question1, @answer1, @question2, @answer2, @question3, @answer3, @email);";
+                command.Parameters.AddWithValue("@username", theUsername);
+                command.Parameters.AddWithValue("@first_name", fName);
+                command.Parameters.AddWithValue("@last_name", lName);
+                command.Parameters.AddWithValue("@address", theAddress);
+                command.Parameters.AddWithValue("@phone_no", thePhone);
+                command.Parameters.AddWithValue("@registration_date", DateTime.Now.ToString("yyyy-MM-dd"));
+                command.Parameters.AddWithValue("@password", Secret.Hash(thePassword));
+                command.Parameters.AddWithValue("@question1", theSecurity1);
+                command.Parameters.AddWithValue("@answer1", Secret.Hash(theAnswer1));
+                command.Parameters.AddWithValue("@question2", theSecurity2);
+                command.Parameters.AddWithValue("@answer2", Secret.Hash(theAnswer2));
+                command.Parameters.AddWithValue("@question3", theSecurity3);
+                command.Parameters.AddWithValue("@answer3", Secret.Hash(theAnswer3));
+                command.Parameters.AddWithValue("@email", theEmail);
 
-            command.Connection = conn;
-            command.ExecuteNonQuery();
+                command.Connection = conn;
+                command.ExecuteNonQuery();
+            }
 
 
             //creating session variables

@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
@@ -14,8 +15,8 @@ namespace ComputerStore
                 {
                     string fName = Session["fName"].ToString();
                     string username = Session["username"].ToString();
-                    signInOrOut.Controls.Add(new Literal { Text = "<a id = \"signInOut\" href = \"signOut.aspx\" > Hello " + fName + ", Sign out</a>" });
-                    registerHolder.Controls.Add(new Literal { Text = "<a href = \"orders.aspx?username=" + username + "\" >Orders</a>" });
+                    signInOrOut.Controls.Add(new Literal { Text = "<a id = \"signInOut\" href = \"signOut.aspx\" > Hello " + HttpUtility.HtmlEncode(fName) + ", Sign out</a>" });
+                    registerHolder.Controls.Add(new Literal { Text = "<a href = \"orders.aspx?username=" + HttpUtility.UrlEncode(username) + "\" >Orders</a>" });
                     return;
                 }
             }

@@ -22,10 +22,13 @@ namespace ComputerStore
             body += "Subject: " + this.subject.Text + "\n";
             body += "Client Question: \n" + this.question.Text + "\n";
 
-            SmtpClient smtp = new SmtpClient();
-            smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
-            smtp.Timeout = 20000;
-            smtp.Send(email, email, subject, body);
+            using (SmtpClient smtp = new SmtpClient())
+            {
+                smtp.DeliveryMethod = SmtpDeliveryMethod.Network;
+                smtp.Timeout = 20000;
+                //a UTF-8 body is sent in base64, whose lines stay within the mail line limit however long the question
+                smtp.Send(new MailMessage(email, email, subject, body) { BodyEncoding = System.Text.Encoding.UTF8 });
+            }
         }
 
         protected void Button1_Click(object sender, EventArgs e)
@@ -36,6 +39,8 @@ namespace ComputerStore
                 ScriptManager.RegisterClientScriptBlock(this.Page, GetType(), "Script1", "alert('Thank you for your message, we will get back to you as soon as possible! You will now be redirected to the main page.'); window.location.href = 'default.aspx';", true);
             } catch(Exception ex)
             {
+                Console.WriteLine(ex.ToString());
+                ScriptManager.RegisterClientScriptBlock(this.Page, GetType(), "Script1", "alert('Sorry, your message could not be sent, please try again later.');", true);
             }
         }
     }

@@ -10,6 +10,11 @@ namespace ComputerStore
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            //an invoice is shown only to the signed-in customer who placed the order
+            if (Session["username"] == null || getColValue("orders", "order_no", Convert.ToString(Request.QueryString["order_no"]), "username") != Session["username"].ToString())
+            {
+                Response.Redirect("Login.aspx");
+            }
             orderNoLabel.Text = System.Web.HttpUtility.HtmlEncode(Request.QueryString["order_no"].ToString());
             orderDateLabel.Text = getColValue("orders", "order_no", Request.QueryString["order_no"].ToString(), "order_date");
             string orderTotal = getColValue("orders", "order_no", Request.QueryString["order_no"].ToString(), "order_total");
@@ -155,6 +160,7 @@ namespace ComputerStore
 
             } catch (Exception e) {
                 Console.WriteLine(e.ToString());
+                throw;
             } finally {
                 if (conn.State != MyDataType.ConnectionState.Closed)
                 {
@@ -167,24 +173,26 @@ namespace ComputerStore
         {
             string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
 
-            MySqlConnection conn = new MySqlConnection();
-            conn.ConnectionString = connectionString;
-            conn.Open();
-
-            MySqlCommand cmd = new MySqlCommand();
-            cmd.CommandText = "SELECT " + column + " FROM `" + tableName + "` WHERE " + discriminator + " = @id;";
-            cmd.Parameters.AddWithValue("@id", id);
-            cmd.Connection = conn;
-
-            object result = cmd.ExecuteScalar();
-            conn.Close();
-            string value = "";
-            if (result != null)
+            using (MySqlConnection conn = new MySqlConnection())
             {
-                value = Convert.ToString(result);
-                return value;
+                conn.ConnectionString = connectionString;
+                conn.Open();
+
+                MySqlCommand cmd = new MySqlCommand();
+                cmd.CommandText = "SELECT " + column + " FROM `" + tableName + "` WHERE " + discriminator + " = @id;";
+                cmd.Parameters.AddWithValue("@id", id);
+                cmd.Connection = conn;
+
+                object result = cmd.ExecuteScalar();
+                conn.Close();
+                string value = "";
+                if (result != null)
+                {
+                    value = Convert.ToString(result);
+                    return value;
+                }
+                return "Error!";
             }
-            return "Error!";
         }
     }
 }

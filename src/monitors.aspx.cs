@@ -121,6 +121,7 @@ namespace ComputerStore
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                throw;
             }
             finally
             {

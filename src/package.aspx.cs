@@ -40,7 +40,7 @@ namespace ComputerStore
             }
 
             starRating.ImageUrl = "images/stars/" + getStarRating() + ".jpg";
-            reviewLink.NavigateUrl = "productReview.aspx?type=packages&model=" + modelNumber + "&name=" + prodName;
+            reviewLink.NavigateUrl = "productReview.aspx?type=packages&model=" + System.Web.HttpUtility.UrlEncode(modelNumber) + "&name=" + System.Web.HttpUtility.UrlEncode(prodName);
             prodPrice.Text = "$" + dSet.Tables[0].Rows[0]["price"].ToString();
 
             if(!IsPostBack)
@@ -181,6 +181,7 @@ namespace ComputerStore
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                throw;
             }
             finally
             {
@@ -330,7 +331,7 @@ namespace ComputerStore
 
             string temp = Request.Cookies["packageOrders"].Value;
 
-            int index = temp.IndexOf(packageId);
+            int index = Array.FindIndex(temp.Split('|'), entry => entry.StartsWith(packageId + ","));
 
             if (index != -1)
             {

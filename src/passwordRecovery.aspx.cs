@@ -36,7 +36,7 @@ namespace ComputerStore
                 question3Label.Text = questionsAndAnswers.Tables[0].Rows[0]["question3"].ToString();
                 securityQuestionsPanel.Visible = true;
                 confirmedUsername = username;
-                Session["username"] = confirmedUsername;
+                Session["recoveryUsername"] = confirmedUsername;
                 usernameInput.Value = "";
                 usernameLabel.Visible = false;
                 usernameInput.Visible = false;
@@ -51,7 +51,12 @@ namespace ComputerStore
 
         protected void btnSubmitAnswers_Click(object sender, EventArgs e)
         {
-            questionsAndAnswers = getQuestions(Session["username"].ToString());
+            if (Session["recoveryUsername"] == null)
+            {
+                //the session has expired, start again from the username
+                Response.Redirect("passwordRecovery.aspx");
+            }
+            questionsAndAnswers = getQuestions(Session["recoveryUsername"].ToString());
             string answer1_db = questionsAndAnswers.Tables[0].Rows[0]["answer1"].ToString();
             string answer2_db = questionsAndAnswers.Tables[0].Rows[0]["answer2"].ToString();
             string answer3_db = questionsAndAnswers.Tables[0].Rows[0]["answer3"].ToString();
@@ -61,7 +66,7 @@ namespace ComputerStore
             string theAnswer3 = answer3.Value.ToString();
 
 
-            if (theAnswer1 == answer1_db && theAnswer2 == answer2_db && theAnswer3 == answer3_db)
+            if (Secret.Hash(theAnswer1, answer1_db) == answer1_db && Secret.Hash(theAnswer2, answer2_db) == answer2_db && Secret.Hash(theAnswer3, answer3_db) == answer3_db)
             {
                 passRecoveryPanel.Visible = true;
                 securityQuestionsPanel.Visible = false;
@@ -83,14 +88,14 @@ namespace ComputerStore
             connection.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
             connection.Open();
 
-            string username = Session["username"].ToString();
+            string username = Session["recoveryUsername"].ToString();
             string table = "customers";
 
             int result = 0;
             MySqlCommand command = new MySqlCommand();
 
             command.CommandText = "UPDATE `" + table + "` SET password=@password WHERE `" + table + "`.`username`=@username;";
-            command.Parameters.AddWithValue("@password", newPass);
+            command.Parameters.AddWithValue("@password", Secret.Hash(newPass));
             command.Parameters.AddWithValue("@username", username);
 
             command.Connection = connection;
@@ -123,6 +128,7 @@ namespace ComputerStore
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                throw;
             }
             finally
             {
@@ -136,6 +142,11 @@ namespace ComputerStore
         }
         protected void Button2_Click(object sender, EventArgs e)
         {
+            if (Session["recoveryUsername"] == null)
+            {
+                //the session has expired, start again from the username
+                Response.Redirect("passwordRecovery.aspx");
+            }
             if (Page.IsValid)
             {
                 //validations are okay, update the password

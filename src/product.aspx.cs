@@ -25,7 +25,7 @@ namespace ComputerStore
             productOverview.Controls.Add(new LiteralControl(getColValue("description")));
 
             starRating.ImageUrl = "images/stars/" + getStarRating() + ".jpg";
-            reviewLink.NavigateUrl = "productReview.aspx?type=" + type + "&model=" + model + "&name=" + theName;
+            reviewLink.NavigateUrl = "productReview.aspx?type=" + HttpUtility.UrlEncode(type) + "&model=" + HttpUtility.UrlEncode(model) + "&name=" + HttpUtility.UrlEncode(theName);
             prodPrice.Controls.Add(new LiteralControl("$" + getColValue("price")));
 
             productSpecsHolder.Text = getColValue("specsList");
@@ -45,7 +45,7 @@ namespace ComputerStore
             else
             {
                 String cookieResults = Request.Cookies["productOrders"].Value;
-                int theIndex = cookieResults.IndexOf(model);
+                int theIndex = Array.FindIndex(cookieResults.Split('|'), entry => entry.StartsWith(type + "," + model + ","));
                 if (theIndex != -1)
                 {
                     //record already exists so we want to add quantity
@@ -64,35 +64,37 @@ namespace ComputerStore
         }
         private string getColValue(string columnName)
         {
-            MySqlConnection conn = new MySqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString);
-            conn.Open();
-
-            string type = Request.QueryString["type"].ToString();
-            string model = Request.QueryString["model"].ToString();
-            string safeType = type.Replace("`", "``");
-
-            string finalResult = "";
-
-            MySqlCommand cmd = conn.CreateCommand();
-            cmd.CommandText = "SELECT `" + columnName + "` FROM `" + safeType + "` WHERE `" + safeType + "`.model = @model;";
-            cmd.Parameters.AddWithValue("@model", model);
-
-
-            MySqlDataReader reader = cmd.ExecuteReader();
-
-            if (reader.HasRows)
+            using (MySqlConnection conn = new MySqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString))
             {
-                while (reader.Read())
+                conn.Open();
+
+                string type = Request.QueryString["type"].ToString();
+                string model = Request.QueryString["model"].ToString();
+                string safeType = type.Replace("`", "``");
+
+                string finalResult = "";
+
+                MySqlCommand cmd = conn.CreateCommand();
+                cmd.CommandText = "SELECT `" + columnName + "` FROM `" + safeType + "` WHERE `" + safeType + "`.model = @model;";
+                cmd.Parameters.AddWithValue("@model", model);
+
+
+                MySqlDataReader reader = cmd.ExecuteReader();
+
+                if (reader.HasRows)
                 {
-                    finalResult = reader[columnName].ToString();
+                    while (reader.Read())
+                    {
+                        finalResult = reader[columnName].ToString();
 
+                    }
                 }
+
+                conn.Close();
+                reader.Close();
+
+                return finalResult;
             }
-
-            conn.Close();
-            reader.Close();
-
-            return finalResult;
         }
 
         private string getStarRating()
@@ -254,6 +256,7 @@ namespace ComputerStore
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                throw;
             }
             finally
             {

@@ -88,6 +88,7 @@ namespace ComputerStore
             {
 
                 Console.WriteLine(err.Message.ToString());
+                resultMessage = false;
             }
             finally
             {

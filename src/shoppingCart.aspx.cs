@@ -12,23 +12,35 @@ namespace ComputerStore
 {
     public partial class shoppingCart : System.Web.UI.Page
     {
+        //the rates of the order's total, as the page script (scripts/cart.js) shows them
+        private const double EVH_RATE = 0.01;
+        private const double PST_RATE = 0.08;
+        private const double GST_RATE = 0.05;
+
+        //the products' and packages' total at the shop's prices, summed by the tile generators
+        private double productsTotal = 0;
+
         protected void Page_Load(object sender, EventArgs e)
         {
             string packageTiles = packageOrderTileGenerator();
             string productTiles = productOrderTileGenerator();
 
-            if ((productTiles == "You have not ordered any products!" && packageTiles == "You have not ordered any packages!" ) ||
-                (packageTiles == "" && productTiles == "")){
+            if ((productTiles == "" || productTiles == "You have not ordered any products!") &&
+                (packageTiles == "" || packageTiles == "You have not ordered any packages!")){
                 ordersLiteral.Text = "Your Shopping Cart Is Empty!";
             }
             else
             {
-                if (packageTiles != "" || packageTiles != "You have not ordered any packages!")
+                if (packageTiles != "" && packageTiles != "You have not ordered any packages!")
                 {
                     if (productTiles == "" || productTiles == "You have not ordered any products!")
                     {
                         productTiles = "";
                     }
+                }
+                else
+                {
+                    packageTiles = "";
                 }
                 ordersLiteral.Text = packageTiles + productTiles;
             }
@@ -66,6 +78,7 @@ namespace ComputerStore
                             string prodName = getColValue("name", prodType, prodModel);
                             string prodPrice = getColValue("price", prodType, prodModel);
                             double itemTotal = double.Parse(prodPrice) * double.Parse(prodQuantity);
+                            productsTotal += itemTotal;
 
                             string divClass = "reviewTile";
                             string divName = "productOrder-name";
@@ -155,8 +168,9 @@ namespace ComputerStore
                         string prodQuantity = row["quantity"].ToString();
                         if (prodQuantity != "0")
                         {
-                            string prodPrice = row["price"].ToString();
+                            string prodPrice = getColValue("price", "packages", prodModel);
                             double itemTotal = double.Parse(prodPrice) * double.Parse(prodQuantity);
+                            productsTotal += itemTotal;
 
                             string monitorName = getColValue("name", "monitors", row["monitor"].ToString());
                             string keyboardName = getColValue("name", "keyboards", row["keyboard"].ToString());
@@ -286,6 +300,11 @@ namespace ComputerStore
                     itemFromCookie = Convert.ToString(x.ToString()); //orderitems
 
                     string[] splitText = itemFromCookie.Split(',');
+                    if (splitText.Length != items.Length)
+                    {
+                        //an entry without all its fields is left out
+                        continue;
+                    }
                     for (int i = 0; i < splitText.Length; i++)
                     {
                         items[i] = (splitText[i].ToString());
@@ -321,6 +340,11 @@ namespace ComputerStore
                     itemFromCookie = Convert.ToString(x.ToString()); //orderitems
 
                     string[] splitText = itemFromCookie.Split(',');
+                    if (splitText.Length != items.Length)
+                    {
+                        //an entry without all its fields is left out
+                        continue;
+                    }
                     for (int i = 0; i < splitText.Length; i++)
                     {
                         items[i] = (splitText[i].ToString());
@@ -339,30 +363,40 @@ namespace ComputerStore
         private string getColValue(string columnName, string type, string model)
         {
 
-            MySqlConnection conn = new MySqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString);
-
-            //open connection
-            conn.Open();
-
-            string value = "";
-
-            MySqlCommand cmd = conn.CreateCommand();
-            string table = "`" + type.Replace("`", "``") + "`";
-            cmd.CommandText = "SELECT `" + columnName + "` FROM " + table + " WHERE " + table + ".model = @model;";
-            cmd.Parameters.AddWithValue("@model", model);
-            MySqlDataReader dataReader = cmd.ExecuteReader();
-
-            if (dataReader.HasRows)
+            using (MySqlConnection conn = new MySqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString))
             {
-                while (dataReader.Read())
-                {
-                    value = dataReader[columnName].ToString();
-                }
-            }
+                //open connection
+                conn.Open();
 
-            conn.Close();
-            dataReader.Close();
-            return value;
+                string value = "";
+
+                MySqlCommand cmd = conn.CreateCommand();
+                string table = "`" + type.Replace("`", "``") + "`";
+                cmd.CommandText = "SELECT `" + columnName + "` FROM " + table + " WHERE " + table + ".model = @model;";
+                cmd.Parameters.AddWithValue("@model", model);
+                MySqlDataReader dataReader = cmd.ExecuteReader();
+
+                if (dataReader.HasRows)
+                {
+                    while (dataReader.Read())
+                    {
+                        value = dataReader[columnName].ToString();
+                    }
+                }
+
+                conn.Close();
+                dataReader.Close();
+                return value;
+            }
+        }
+
+        //the order's total from the shop's prices: the products, the EVH on them, then the PST and GST on the subtotal, each to the cent
+        protected double orderTotal()
+        {
+            Func<double, double> cents = x => Math.Floor(x * 100 + 0.5) / 100;
+            double products = cents(productsTotal);
+            double subtotal = cents(products + cents(products * EVH_RATE));
+            return cents(subtotal + cents(subtotal * PST_RATE) + cents(subtotal * GST_RATE));
         }
 
         public void submitOrder_Click(object sender, EventArgs e)
@@ -371,110 +405,115 @@ namespace ComputerStore
             {
                 if (Session["loggedIn"].ToString() == "true")
                 {
-                    MySqlConnection conn = new MySqlConnection();
-                    conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
-                    conn.Open();
-
-                    string username = Session["username"].ToString();
-                    MySqlCommand cmd = new MySqlCommand();
-                    cmd.CommandText = "INSERT INTO `orders` (username, order_date, order_total) VALUES (@username, @order_date, @order_total);";
-                    cmd.Parameters.AddWithValue("@username", username);
-                    cmd.Parameters.AddWithValue("@order_date", DateTime.Now.ToString("yyyy-MM-dd"));
-                    cmd.Parameters.AddWithValue("@order_total", hf.Value.ToString());
-                    cmd.Connection = conn;
-                    //execute query
-                    cmd.ExecuteNonQuery();
-
-                    //get Last inserted order_No
-                    cmd.CommandText = "SELECT LAST_INSERT_ID();";
-
-                    string order_no = "";
-                    object result = cmd.ExecuteScalar();
-
-                    if (result != null)
+                    using (MySqlConnection conn = new MySqlConnection())
                     {
-                        order_no = Convert.ToString(result);
-                    }
+                        conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
+                        conn.Open();
+                        //the order and its items are stored together or not at all
+                        MySqlTransaction transaction = conn.BeginTransaction();
 
-                    DataTable packageItems = getPackageOrders();
+                        string username = Session["username"].ToString();
+                        MySqlCommand cmd = new MySqlCommand();
+                        cmd.CommandText = "INSERT INTO `orders` (username, order_date, order_total) VALUES (@username, @order_date, @order_total);";
+                        cmd.Parameters.AddWithValue("@username", username);
+                        cmd.Parameters.AddWithValue("@order_date", DateTime.Now.ToString("yyyy-MM-dd"));
+                        cmd.Parameters.AddWithValue("@order_total", orderTotal());
+                        cmd.Connection = conn;
+                        //execute query
+                        cmd.ExecuteNonQuery();
 
-                    if (packageItems != null)
-                    {
-                        MySqlCommand packageCmd = new MySqlCommand();
-                        packageCmd.CommandText = "INSERT INTO `orders_package` (order_no, monitor_model, keyboard_model, mouse_model, harddrive_model, ram_model, cpu_model, gpu_model, os_model, quantity, price, package_model) VALUES " +
-                                "(@order_no, @monitor_model, @keyboard_model, @mouse_model, @harddrive_model, @ram_model, @cpu_model, @gpu_model, @os_model, @quantity, @price, @package_model);";
-                        packageCmd.Parameters.AddWithValue("@order_no", order_no);
-                        packageCmd.Parameters.Add("@monitor_model", MySqlDbType.VarChar);
-                        packageCmd.Parameters.Add("@keyboard_model", MySqlDbType.VarChar);
-                        packageCmd.Parameters.Add("@mouse_model", MySqlDbType.VarChar);
-                        packageCmd.Parameters.Add("@harddrive_model", MySqlDbType.VarChar);
-                        packageCmd.Parameters.Add("@ram_model", MySqlDbType.VarChar);
-                        packageCmd.Parameters.Add("@cpu_model", MySqlDbType.VarChar);
-                        packageCmd.Parameters.Add("@gpu_model", MySqlDbType.VarChar);
-                        packageCmd.Parameters.Add("@os_model", MySqlDbType.VarChar);
-                        packageCmd.Parameters.Add("@quantity", MySqlDbType.VarChar);
-                        packageCmd.Parameters.Add("@price", MySqlDbType.VarChar);
-                        packageCmd.Parameters.Add("@package_model", MySqlDbType.VarChar);
+                        //get Last inserted order_No
+                        cmd.CommandText = "SELECT LAST_INSERT_ID();";
 
-                        foreach (DataRow product in packageItems.Rows)
+                        string order_no = "";
+                        object result = cmd.ExecuteScalar();
+
+                        if (result != null)
                         {
-                            packageCmd.Parameters["@package_model"].Value = product["model"].ToString();
+                            order_no = Convert.ToString(result);
+                        }
 
-                            string prodQuantity = product["quantity"].ToString();
-                            if (prodQuantity != "0")
+                        DataTable packageItems = getPackageOrders();
+
+                        if (packageItems != null)
+                        {
+                            MySqlCommand packageCmd = new MySqlCommand();
+                            packageCmd.CommandText = "INSERT INTO `orders_package` (order_no, monitor_model, keyboard_model, mouse_model, harddrive_model, ram_model, cpu_model, gpu_model, os_model, quantity, price, package_model) VALUES " +
+                                    "(@order_no, @monitor_model, @keyboard_model, @mouse_model, @harddrive_model, @ram_model, @cpu_model, @gpu_model, @os_model, @quantity, @price, @package_model);";
+                            packageCmd.Parameters.AddWithValue("@order_no", order_no);
+                            packageCmd.Parameters.Add("@monitor_model", MySqlDbType.VarChar);
+                            packageCmd.Parameters.Add("@keyboard_model", MySqlDbType.VarChar);
+                            packageCmd.Parameters.Add("@mouse_model", MySqlDbType.VarChar);
+                            packageCmd.Parameters.Add("@harddrive_model", MySqlDbType.VarChar);
+                            packageCmd.Parameters.Add("@ram_model", MySqlDbType.VarChar);
+                            packageCmd.Parameters.Add("@cpu_model", MySqlDbType.VarChar);
+                            packageCmd.Parameters.Add("@gpu_model", MySqlDbType.VarChar);
+                            packageCmd.Parameters.Add("@os_model", MySqlDbType.VarChar);
+                            packageCmd.Parameters.Add("@quantity", MySqlDbType.VarChar);
+                            packageCmd.Parameters.Add("@price", MySqlDbType.VarChar);
+                            packageCmd.Parameters.Add("@package_model", MySqlDbType.VarChar);
+
+                            foreach (DataRow product in packageItems.Rows)
                             {
-                                packageCmd.Parameters["@quantity"].Value = product["quantity"].ToString();
-                                packageCmd.Parameters["@price"].Value = product["price"].ToString();
-                                packageCmd.Parameters["@monitor_model"].Value = product["monitor"].ToString();
-                                packageCmd.Parameters["@keyboard_model"].Value = product["keyboard"].ToString();
-                                packageCmd.Parameters["@mouse_model"].Value = product["mouse"].ToString();
-                                packageCmd.Parameters["@harddrive_model"].Value = product["harddrive"].ToString();
-                                packageCmd.Parameters["@ram_model"].Value = product["ram"].ToString();
-                                packageCmd.Parameters["@cpu_model"].Value = product["cpu"].ToString();
-                                packageCmd.Parameters["@gpu_model"].Value = product["gpu"].ToString();
-                                packageCmd.Parameters["@os_model"].Value = product["operatingsys"].ToString();
+                                packageCmd.Parameters["@package_model"].Value = product["model"].ToString();
 
-                                packageCmd.Connection = conn;
-                                //execute query
-                                packageCmd.ExecuteNonQuery();
+                                string prodQuantity = product["quantity"].ToString();
+                                if (prodQuantity != "0")
+                                {
+                                    packageCmd.Parameters["@quantity"].Value = product["quantity"].ToString();
+                                    packageCmd.Parameters["@price"].Value = getColValue("price", "packages", product["model"].ToString());
+                                    packageCmd.Parameters["@monitor_model"].Value = product["monitor"].ToString();
+                                    packageCmd.Parameters["@keyboard_model"].Value = product["keyboard"].ToString();
+                                    packageCmd.Parameters["@mouse_model"].Value = product["mouse"].ToString();
+                                    packageCmd.Parameters["@harddrive_model"].Value = product["harddrive"].ToString();
+                                    packageCmd.Parameters["@ram_model"].Value = product["ram"].ToString();
+                                    packageCmd.Parameters["@cpu_model"].Value = product["cpu"].ToString();
+                                    packageCmd.Parameters["@gpu_model"].Value = product["gpu"].ToString();
+                                    packageCmd.Parameters["@os_model"].Value = product["operatingsys"].ToString();
+
+                                    packageCmd.Connection = conn;
+                                    //execute query
+                                    packageCmd.ExecuteNonQuery();
+                                }
                             }
                         }
-                    }
 
-                    DataTable orderedItems = getProductOrders();
+                        DataTable orderedItems = getProductOrders();
 
-                    if (orderedItems != null)
-                    {
-                        MySqlCommand productCmd = new MySqlCommand();
-                        productCmd.CommandText = "INSERT INTO `orders_product` (order_no, product_model, quantity, unit_price, product_type) VALUES (@order_no, @product_model, @quantity, @unit_price, @product_type);";
-                        productCmd.Parameters.AddWithValue("@order_no", order_no);
-                        productCmd.Parameters.Add("@product_model", MySqlDbType.VarChar);
-                        productCmd.Parameters.Add("@quantity", MySqlDbType.VarChar);
-                        productCmd.Parameters.Add("@unit_price", MySqlDbType.VarChar);
-                        productCmd.Parameters.Add("@product_type", MySqlDbType.VarChar);
-
-                        foreach (DataRow product in orderedItems.Rows)
+                        if (orderedItems != null)
                         {
-                            productCmd.Parameters["@product_model"].Value = product["model"].ToString();
-                            string prodQuantity = product["quantity"].ToString();
-                            if (prodQuantity != "0")
-                            {
-                                productCmd.Parameters["@quantity"].Value = product["quantity"].ToString();
-                                productCmd.Parameters["@unit_price"].Value = getColValue("price", product["type"].ToString(), product["model"].ToString());
-                                productCmd.Parameters["@product_type"].Value = product["type"].ToString();
+                            MySqlCommand productCmd = new MySqlCommand();
+                            productCmd.CommandText = "INSERT INTO `orders_product` (order_no, product_model, quantity, unit_price, product_type) VALUES (@order_no, @product_model, @quantity, @unit_price, @product_type);";
+                            productCmd.Parameters.AddWithValue("@order_no", order_no);
+                            productCmd.Parameters.Add("@product_model", MySqlDbType.VarChar);
+                            productCmd.Parameters.Add("@quantity", MySqlDbType.VarChar);
+                            productCmd.Parameters.Add("@unit_price", MySqlDbType.VarChar);
+                            productCmd.Parameters.Add("@product_type", MySqlDbType.VarChar);
 
-                                productCmd.Connection = conn;
-                                //execute query
-                                productCmd.ExecuteNonQuery();
+                            foreach (DataRow product in orderedItems.Rows)
+                            {
+                                productCmd.Parameters["@product_model"].Value = product["model"].ToString();
+                                string prodQuantity = product["quantity"].ToString();
+                                if (prodQuantity != "0")
+                                {
+                                    productCmd.Parameters["@quantity"].Value = product["quantity"].ToString();
+                                    productCmd.Parameters["@unit_price"].Value = getColValue("price", product["type"].ToString(), product["model"].ToString());
+                                    productCmd.Parameters["@product_type"].Value = product["type"].ToString();
+
+                                    productCmd.Connection = conn;
+                                    //execute query
+                                    productCmd.ExecuteNonQuery();
+                                }
                             }
                         }
-                    }
 
-                    if (conn.State != ConnectionState.Closed)
-                    {
-                        conn.Close();
+                        transaction.Commit();
+                        if (conn.State != ConnectionState.Closed)
+                        {
+                            conn.Close();
+                        }
+                        Server.Transfer("invoice.aspx?order_no=" + order_no);
                     }
-                    Server.Transfer("invoice.aspx?order_no=" + order_no);
                 }
             }
         }

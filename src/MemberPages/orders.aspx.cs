@@ -25,6 +25,11 @@ namespace ComputerStore.MemberPages
 
         protected string getPrevOrders()
         {
+            if (Session["username"] == null)
+            {
+                //only a signed-in customer has orders to see
+                Response.Redirect("~/Login.aspx");
+            }
             string username = Session["username"].ToString();
             DataSet ds = getOrders(username);
             StringWriter sw = new StringWriter();
@@ -85,6 +90,7 @@ namespace ComputerStore.MemberPages
             catch (Exception ex)
             {
                 Console.WriteLine(ex.ToString());
+                throw;
             }
             finally
             {

@@ -1,4 +1,5 @@
 // Page script of the shop: the cart cookies, the cart's quantities and totals, and placing an order.
+// The same rates stand in shoppingCart.aspx.cs, which reckons the total that an order is stored with.
 var EVH_RATE = 0.01; // environmental handling fee, share of the products' total
 var PST_RATE = 0.08; // provincial sales tax
 var GST_RATE = 0.05; // goods and services tax

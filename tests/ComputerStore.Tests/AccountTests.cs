@@ -29,11 +29,14 @@ namespace ComputerStore.Tests
         [Fact]
         public void RegisterStoresAndSignsInNewCustomer()
         {
-            string username = Visitor.Unique("reg");
-            var visitor = Visitor.Registered(username, "pw123");
-            Assert.Contains("Hello Ann, Sign out", visitor.Html);
+            string username = Visitor.Unique("reg&");
+            var visitor = Visitor.Registered(username, "pw123", "reg@example.com", "Ann & Bo");
+            Assert.Contains("Hello Ann &amp; Bo, Sign out", visitor.Html);
+            Assert.Contains("orders.aspx?username=" + username.Replace("&", "%26") + "\"", visitor.Html);
 
-            Assert.Contains("Hello Ann, Sign out", Visitor.SignedIn(username, "pw123").Html);
+            Assert.DoesNotContain("pw123", Visitor.Stored(username, "password"));
+            Assert.NotEqual("a1", Visitor.Stored(username, "answer1"));
+            Assert.Contains("Hello Ann &amp; Bo, Sign out", Visitor.SignedIn(username, "pw123").Html);
         }
 
         [Fact]
@@ -73,13 +76,15 @@ namespace ComputerStore.Tests
             Assert.Contains("Password Successfully updated!", visitor.Post("passwordRecovery.aspx", "Button2", true,
                 ("password1", "newpass"), ("password2", "newpass")));
 
+            Assert.DoesNotContain("newpass", Visitor.Stored(username, "password"));
             Visitor.SignedIn(username, "newpass");
         }
 
         [Fact]
         public void RecoverPasswordMistakes()
         {
-            var visitor = new Visitor();
+            string username = Visitor.Unique("who");
+            var visitor = Visitor.Registered(username);
             visitor.Get("passwordRecovery.aspx");
             Assert.Contains("That username does not exist!", visitor.Post("passwordRecovery.aspx", "usernameBtn", true, ("usernameInput", "nobody")));
 
@@ -87,6 +92,7 @@ namespace ComputerStore.Tests
             string html = visitor.Post("passwordRecovery.aspx", "questionBtn", true, ("answer1", "red"), ("answer2", "Toronto"), ("answer3", "Rex"));
             Assert.Contains("Your answers were not correct.", html);
             Assert.DoesNotContain("Button2", html);
+            Assert.Contains("orders.aspx?username=" + username + "\"", visitor.Get("default.aspx"));
         }
 
         [Fact]
@@ -111,6 +117,8 @@ namespace ComputerStore.Tests
             string html = visitor.Get("orders.aspx?username=" + username);
             Assert.Contains("Your Orders", html);
             Assert.Contains("You have not made any orders!", html);
+
+            Assert.Contains("<h1>Sign In</h1>", new Visitor().Get("orders.aspx"));
         }
     }
 }

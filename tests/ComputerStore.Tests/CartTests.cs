@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using OpenQA.Selenium;
 using Xunit;
 
@@ -83,6 +84,34 @@ namespace ComputerStore.Tests
             browser.ClickAndWait(browser.Driver.FindElement(By.CssSelector("a[href='invoice.aspx?order_no=" + orderNo + "']")));
             Assert.Equal(orderNo, browser.Control("orderNoLabel").Text);
             Assert.Equal(invoice, browser.Text);
+        }
+
+        [Fact]
+        public void OrderIsPricedByShopAndShownOnlyToItsCustomer()
+        {
+            var visitor = Visitor.Registered(Visitor.Unique("buy"));
+            visitor.SetCookie("productOrders", "mice,MOU-100,2");
+            visitor.SetCookie("packageOrders", "PKG-100,1,1.00,MON-100,KEY-100,MOU-100,HDD-100,RAM-100,CPU-100,GPU-100,OS-100");
+            visitor.Get("shoppingCart.aspx");
+            string invoice = visitor.Post("shoppingCart.aspx", "submitOrder", false, ("hf", "1.00"));
+            Assert.Contains("Price: 599.99", invoice);
+            Assert.Contains("orderTotalLabel\">718.98<", invoice);
+
+            string invoiceUrl = "invoice.aspx?order_no=" + Regex.Match(invoice, "orderNoLabel\">(\\d+)<").Groups[1].Value;
+            Assert.Contains("orderTotalLabel\">718.98<", visitor.Get(invoiceUrl));
+            Assert.Contains("<h1>Sign In</h1>", new Visitor().Get(invoiceUrl));
+            Assert.Contains("<h1>Sign In</h1>", Visitor.SignedIn().Get(invoiceUrl));
+        }
+
+        [Fact]
+        public void CartLeavesOutIncompleteCookieEntries()
+        {
+            var visitor = new Visitor();
+            visitor.SetCookie("productOrders", "mice,MOU-100,1|");
+            visitor.SetCookie("packageOrders", "PKG-100,1");
+            string html = visitor.Get("shoppingCart.aspx");
+            Assert.Contains("Optical Mouse", html);
+            Assert.DoesNotContain("Home Office Bundle", html);
         }
 
         [Fact]

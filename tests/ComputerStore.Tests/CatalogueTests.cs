@@ -34,7 +34,7 @@ namespace ComputerStore.Tests
             Assert.Contains("$149.99", html);
             Assert.Contains("<li>1920x1080</li>", html);
             Assert.Matches("<h4>\\s*Great value\\s*</h4>", html);
-            Assert.Contains("productReview.aspx?type=monitors&amp;model=MON-100&amp;name=ViewPro 22in LED", html);
+            Assert.Contains("productReview.aspx?type=monitors&amp;model=MON-100&amp;name=ViewPro+22in+LED", html);
 
             html = visitor.Get("product.aspx?type=cpu&model=CPU-200");
             Assert.Contains("Product Has Not Been Reviewed Yet!", html);
@@ -46,13 +46,13 @@ namespace ComputerStore.Tests
         {
             var visitor = new Visitor();
             const string page = "product.aspx?type=keyboards&model=KEY-200";
+            visitor.Get("product.aspx?type=keyboards&model=KEY-200W");
+            visitor.Post("product.aspx?type=keyboards&model=KEY-200W", "addProductToCart", false, ("quantity", "1"));
+            Assert.Equal("keyboards,KEY-200W,1", visitor.Cookie("productOrders"));
+
             visitor.Get(page);
             visitor.Post(page, "addProductToCart", false, ("quantity", "2"));
-            Assert.Equal("keyboards,KEY-200,2", visitor.Cookie("productOrders"));
-
-            visitor.Get("product.aspx?type=mice&model=MOU-200");
-            visitor.Post("product.aspx?type=mice&model=MOU-200", "addProductToCart", false, ("quantity", "1"));
-            Assert.Equal("keyboards,KEY-200,2|mice,MOU-200,1", visitor.Cookie("productOrders"));
+            Assert.Equal("keyboards,KEY-200W,1|keyboards,KEY-200,2", visitor.Cookie("productOrders"));
 
             visitor.Get(page);
             string html = visitor.Post(page, "addProductToCart", false, ("quantity", "3"));
@@ -76,6 +76,14 @@ namespace ComputerStore.Tests
                 ("miceList", "MOU-100"), ("harddrivesList", "HDD-200"), ("ramList", "RAM-100"), ("cpuList", "CPU-100"),
                 ("gpuList", "GPU-200"), ("operatingsysList", "OS-100"));
             Assert.Equal("PKG-100,2,599.99,MON-300,KEY-100,MOU-100,HDD-200,RAM-100,CPU-100,GPU-200,OS-100", visitor.Cookie("packageOrders"));
+
+            foreach (string model in new[] { "PKG-200-PRO", "PKG-200" })
+            {
+                visitor.Get("package.aspx?model=" + model);
+                visitor.Post("package.aspx?model=" + model, "addToCart", false, ("quantity", "1"));
+            }
+            Assert.EndsWith("|PKG-200-PRO,1,1899.99,MON-600,KEY-200,MOU-200,HDD-200,RAM-200,CPU-200,GPU-200,OS-200" +
+                "|PKG-200,1,1499.99,MON-400,KEY-200,MOU-200,HDD-200,RAM-200,CPU-200,GPU-200,OS-200", visitor.Cookie("packageOrders"));
         }
 
         [Fact]
@@ -86,6 +94,9 @@ namespace ComputerStore.Tests
             string html = visitor.Get(page);
             Assert.Contains("Write A Review For: Gamer Bundle", html);
             Assert.Contains("value=\"jdoe\"", html);
+
+            html = visitor.Post(page, "LinkButton1", false, ("theName", "jdoe"), ("theTitle", "No stars"), ("theReview", "Forgot the rating."));
+            Assert.Contains("Unfortunately your review was not submitted successfully", html);
 
             html = visitor.Post(page, "LinkButton1", false, ("theName", "jdoe"), ("theTitle", "Fast machine"),
                 ("theReview", "Runs every game."), ("rating", "2"));

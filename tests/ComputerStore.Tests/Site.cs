@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -57,6 +58,8 @@ namespace ComputerStore.Tests
 
         public string Cookie(string name) => cookies.TryGetValue(name, out var value) ? value : null;
 
+        public void SetCookie(string name, string value) => cookies[name] = value;
+
         public string LogIn(string username, string password) =>
             Post("Login.aspx", "btnSubmitForm", true, ("usernameInput", username), ("passwordInput", password));
 
@@ -69,18 +72,30 @@ namespace ComputerStore.Tests
         }
 
         // Registers a new customer whose answers are a1, a2, a3; the visitor is then signed in as that customer.
-        public static Visitor Registered(string username, string password = "pass1", string email = null)
+        public static Visitor Registered(string username, string password = "pass1", string email = null, string firstName = "Ann")
         {
             var visitor = new Visitor();
             visitor.Get("Register.aspx");
             visitor.Post("Register.aspx", "submit_button", true,
-                ("first_name", "Ann"), ("last_name", "Lee"), ("address", "1 Test Road"), ("phone", "555-0199"),
+                ("first_name", firstName), ("last_name", "Lee"), ("address", "1 Test Road"), ("phone", "555-0199"),
                 ("email", email ?? username + "@example.com"), ("username", username), ("password", password), ("confirm_password", password),
                 ("security1", "q1"), ("answer1", "a1"), ("security2", "q2"), ("answer2", "a2"), ("security3", "q3"), ("answer3", "a3"));
             return visitor;
         }
 
         public static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        // A column of a customer's row, read straight from the shop's database.
+        public static string Stored(string username, string column)
+        {
+            var query = new ProcessStartInfo("mysql") { RedirectStandardOutput = true };
+            foreach (string arg in new[] { "-N", "-B", "fcs", "-e", "SELECT " + column + " FROM customers WHERE username = '" + username + "'" })
+                query.ArgumentList.Add(arg);
+            using var mysql = Process.Start(query);
+            string value = mysql.StandardOutput.ReadToEnd().Trim();
+            mysql.WaitForExit();
+            return value;
+        }
     }
 
     // Headless Debian chromium for the jobs that run through the page script.
