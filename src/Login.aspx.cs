@@ -1,5 +1,4 @@
 using System;
-using MyData = MySql.Data;
 using System.Web.UI;
 using MySql.Data.MySqlClient;
 
@@ -46,7 +45,7 @@ namespace ComputerStore
                 cmd.CommandText = "SELECT `first_name` FROM `customers` WHERE `customers`.`username` = @username AND `customers`.`password` = @password;";
                 cmd.Parameters.AddWithValue("@username", theUsername);
                 cmd.Parameters.AddWithValue("@password", Secret.Hash(thePassword, storedPassword));
-                MyData.MySqlClient.MySqlDataReader reader = cmd.ExecuteReader();
+                MySqlDataReader reader = cmd.ExecuteReader();
                 if (reader.HasRows)
                 {
                     while (reader.Read())

@@ -1,7 +1,7 @@
 using System;
-using IO = System.IO;
+using System.IO;
 using MySql.Data.MySqlClient;
-using MyDataType = System.Data;
+using System.Data;
 using System.Web.UI;
 
 namespace ComputerStore
@@ -24,16 +24,16 @@ namespace ComputerStore
         }
         protected string get_order_items()
         {
-            IO.StringWriter sw = new IO.StringWriter();
-            MyDataType.DataSet packageDataSet = getRows("orders_package", Request.QueryString["order_no"].ToString());
-            MyDataType.DataSet productDataSet = getRows("orders_product", Request.QueryString["order_no"].ToString());
+            StringWriter sw = new StringWriter();
+            DataSet packageDataSet = getRows("orders_package", Request.QueryString["order_no"].ToString());
+            DataSet productDataSet = getRows("orders_product", Request.QueryString["order_no"].ToString());
 
             using (HtmlTextWriter htmlWriter = new HtmlTextWriter(sw))
             {
 
                 if (packageDataSet != null)
                 {
-                    foreach (MyDataType.DataRow x in packageDataSet.Tables["orders_package"].Rows)
+                    foreach (DataRow x in packageDataSet.Tables["orders_package"].Rows)
                     {
                         string packageName = getColValue("packages", "model", x["package_model"].ToString(), "name");
                         string monitorName = getColValue("monitors", "model", x["monitor_model"].ToString(), "name");
@@ -100,7 +100,7 @@ namespace ComputerStore
                 }
                 if(productDataSet != null)
                 {
-                    foreach (MyDataType.DataRow x in productDataSet.Tables["orders_product"].Rows)
+                    foreach (DataRow x in productDataSet.Tables["orders_product"].Rows)
                     {
                         string prodType = x["product_type"].ToString();
                         string prodModel = x["product_model"].ToString();
@@ -139,14 +139,14 @@ namespace ComputerStore
 
             return sw.ToString();
         }
-        private MyDataType.DataSet getRows(string type, string id)
+        private DataSet getRows(string type, string id)
         {
             string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
            
             MySqlConnection conn = new MySqlConnection();
             conn.ConnectionString = connectionString;
 
-            MyDataType.DataSet set = new MyDataType.DataSet();
+            DataSet set = new DataSet();
             try {
                 conn.Open();
 
@@ -162,7 +162,7 @@ namespace ComputerStore
                 Console.WriteLine(e.ToString());
                 throw;
             } finally {
-                if (conn.State != MyDataType.ConnectionState.Closed)
+                if (conn.State != ConnectionState.Closed)
                 {
                     conn.Close();
                 }

@@ -1,6 +1,5 @@
 using System;
-using IO = System.IO;
-using MyData = MySql.Data;
+using System.IO;
 using MySql.Data.MySqlClient;
 using System.Data;
 using System.Web.UI.WebControls;
@@ -143,7 +142,7 @@ namespace ComputerStore
 
             cmd.CommandText = "SELECT `"+columnName+"` FROM " + table + " WHERE `"+table+"`.`"+discriminatorName+"` = @value;";
             cmd.Parameters.AddWithValue("@value", discriminatorValue);
-            MyData.MySqlClient.MySqlDataReader reader = cmd.ExecuteReader();
+            MySqlDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
                 while (reader.Read())
@@ -206,7 +205,7 @@ namespace ComputerStore
 
             cmd.CommandText = "SELECT CEILING(SUM(reviews.rating)/COUNT(reviews.rating)) AS rating FROM reviews WHERE reviews.model= @model;";
             cmd.Parameters.AddWithValue("@model", model);
-            MyData.MySqlClient.MySqlDataReader reader = cmd.ExecuteReader();
+            MySqlDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
                 while (reader.Read())
@@ -226,7 +225,7 @@ namespace ComputerStore
         private string getProdReviews()
         {
 
-            IO.StringWriter sw = new IO.StringWriter();
+            StringWriter sw = new StringWriter();
 
             string query = "SELECT review, rating, title, cust_name, date FROM reviews WHERE reviews.model = @model;";
             DataSet set = getDataSet(query, "reviews", Request.QueryString["model"].ToString());
