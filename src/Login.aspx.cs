@@ -14,8 +14,8 @@ namespace ComputerStore
         protected void btnSubmitForm_Click(object sender, EventArgs e)
         {
             incorrectLogin.Text = "";
-            string username = usernameInput.Value.ToString();
-            string password = passwordInput.Value.ToString();
+            string username = usernameInput.Value;
+            string password = passwordInput.Value;
 
             if(authenticateUser(username, password))
             {

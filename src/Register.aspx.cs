@@ -43,19 +43,19 @@ namespace ComputerStore
 
         protected void submit_button_Click(object sender, EventArgs e)
         {
-            string theUsername = username.Text.ToString();
-            string fName = first_name.Text.ToString();
-            string lName = last_name.Text.ToString();
-            string theAddress = address.Text.ToString();
-            string thePhone = phone.Text.ToString();
-            string theEmail = email.Text.ToString();
-            string thePassword = password.Text.ToString();
-            string theSecurity1 = security1.Text.ToString();
-            string theAnswer1 = answer1.Text.ToString();
-            string theSecurity2 = security2.Text.ToString();
-            string theAnswer2 = answer2.Text.ToString();
-            string theSecurity3 = security3.Text.ToString();
-            string theAnswer3 = answer3.Text.ToString();
+            string theUsername = username.Text;
+            string fName = first_name.Text;
+            string lName = last_name.Text;
+            string theAddress = address.Text;
+            string thePhone = phone.Text;
+            string theEmail = email.Text;
+            string thePassword = password.Text;
+            string theSecurity1 = security1.Text;
+            string theAnswer1 = answer1.Text;
+            string theSecurity2 = security2.Text;
+            string theAnswer2 = answer2.Text;
+            string theSecurity3 = security3.Text;
+            string theAnswer3 = answer3.Text;
 
             //secondary validations
             if (!Page.IsValid)

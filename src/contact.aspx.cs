@@ -15,7 +15,7 @@ namespace ComputerStore
         protected void SendEmail()
         {
             string email = "contact@shop.example";
-            string subject = this.subject.Text.ToString();
+            string subject = this.subject.Text;
 
             string body = "From: " + this.name.Text + "\n";
             body += "Client Email Address: " + this.email.Text + "\n";

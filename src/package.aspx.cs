@@ -308,18 +308,18 @@ namespace ComputerStore
         {
 
             string packageId = Request.QueryString["model"].ToString();
-            string packageQuantity = quantity.Value.ToString();
+            string packageQuantity = quantity.Value;
             string packagePrice = prodPrice.Text.Substring(1);
-            string monitorModel = monitorsList.SelectedValue.ToString();
+            string monitorModel = monitorsList.SelectedValue;
             string monitorImgLink = monitorsImg.ImageUrl;
 
-            string keyboardModel = keyboardsList.SelectedValue.ToString();
-            string miceModel = miceList.SelectedValue.ToString();
-            string harddrivesModel = harddrivesList.SelectedValue.ToString();
-            string ramModel = ramList.SelectedValue.ToString();
-            string cpuModel = cpuList.SelectedValue.ToString();
-            string gpuModel = gpuList.SelectedValue.ToString();
-            string operatingsysModel = operatingsysList.SelectedValue.ToString();
+            string keyboardModel = keyboardsList.SelectedValue;
+            string miceModel = miceList.SelectedValue;
+            string harddrivesModel = harddrivesList.SelectedValue;
+            string ramModel = ramList.SelectedValue;
+            string cpuModel = cpuList.SelectedValue;
+            string gpuModel = gpuList.SelectedValue;
+            string operatingsysModel = operatingsysList.SelectedValue;
 
             if (Request.Cookies["packageOrders"] == null)
             {

@@ -21,7 +21,7 @@ namespace ComputerStore
         protected void btnSubmitUsername_Click(object sender, EventArgs e)
         {
             errorLabel.Text = "";
-            string username = usernameInput.Value.ToString();
+            string username = usernameInput.Value;
 
             questionsAndAnswers = getQuestions(username);
 
@@ -61,9 +61,9 @@ namespace ComputerStore
             string answer2_db = questionsAndAnswers.Tables[0].Rows[0]["answer2"].ToString();
             string answer3_db = questionsAndAnswers.Tables[0].Rows[0]["answer3"].ToString();
 
-            string theAnswer1 = answer1.Value.ToString();
-            string theAnswer2 = answer2.Value.ToString();
-            string theAnswer3 = answer3.Value.ToString();
+            string theAnswer1 = answer1.Value;
+            string theAnswer2 = answer2.Value;
+            string theAnswer3 = answer3.Value;
 
 
             if (Secret.Hash(theAnswer1, answer1_db) == answer1_db && Secret.Hash(theAnswer2, answer2_db) == answer2_db && Secret.Hash(theAnswer3, answer3_db) == answer3_db)

@@ -34,7 +34,7 @@ namespace ComputerStore
         }
         protected void addToCart_Click(object sender, EventArgs e)
         {
-            string productQuantity = quantity.Value.ToString();
+            string productQuantity = quantity.Value;
             string model = Request.QueryString["model"].ToString();
             string type = Request.QueryString["type"].ToString();
 

@@ -87,7 +87,7 @@ namespace ComputerStore
             catch (MySqlException err)
             {
 
-                Console.WriteLine(err.Message.ToString());
+                Console.WriteLine(err.Message);
                 resultMessage = false;
             }
             finally
@@ -105,7 +105,7 @@ namespace ComputerStore
 
             if(Request.Form["rating"] != null)
             {
-                rating = Request.Form["rating"].ToString();
+                rating = Request.Form["rating"];
             }
 
             return rating;

@@ -251,7 +251,7 @@ namespace ComputerStore
 
                             writer.AddAttribute(HtmlTextWriterAttribute.Type, "text");
                             writer.AddAttribute(HtmlTextWriterAttribute.Name, "quantity");
-                            writer.AddAttribute(HtmlTextWriterAttribute.Id, prodModel.ToString());
+                            writer.AddAttribute(HtmlTextWriterAttribute.Id, prodModel);
                             writer.AddAttribute(HtmlTextWriterAttribute.Size, "2");
                             writer.AddAttribute(HtmlTextWriterAttribute.Value, prodQuantity);
                             writer.RenderBeginTag(HtmlTextWriterTag.Input);
@@ -293,11 +293,11 @@ namespace ComputerStore
             string[] items = new string[3];
             if (Request.Cookies["productOrders"] != null)
             {
-                valFromCookie = Convert.ToString(Request.Cookies["productOrders"].Value);
+                valFromCookie = Request.Cookies["productOrders"].Value;
 
                 foreach (var x in valFromCookie.Split('|'))
                 {
-                    itemFromCookie = Convert.ToString(x.ToString()); //orderitems
+                    itemFromCookie = x; //orderitems
 
                     string[] splitText = itemFromCookie.Split(',');
                     if (splitText.Length != items.Length)
@@ -307,10 +307,10 @@ namespace ComputerStore
                     }
                     for (int i = 0; i < splitText.Length; i++)
                     {
-                        items[i] = (splitText[i].ToString());
+                        items[i] = splitText[i];
                     }
 
-                    products.Rows.Add(items[0].ToString(), items[1].ToString(), items[2].ToString());
+                    products.Rows.Add(items[0], items[1], items[2]);
                 }
 
                 return products;
@@ -333,11 +333,11 @@ namespace ComputerStore
             string[] items = new string[11];
             if (Request.Cookies["packageOrders"] != null)
             {
-                valFromCookie = Convert.ToString(Request.Cookies["packageOrders"].Value);
+                valFromCookie = Request.Cookies["packageOrders"].Value;
 
                 foreach (var x in valFromCookie.Split('|'))
                 {
-                    itemFromCookie = Convert.ToString(x.ToString()); //orderitems
+                    itemFromCookie = x; //orderitems
 
                     string[] splitText = itemFromCookie.Split(',');
                     if (splitText.Length != items.Length)
@@ -347,11 +347,11 @@ namespace ComputerStore
                     }
                     for (int i = 0; i < splitText.Length; i++)
                     {
-                        items[i] = (splitText[i].ToString());
+                        items[i] = splitText[i];
                     }
 
-                    packages.Rows.Add(items[0].ToString(), items[1].ToString(), items[2].ToString(), items[3].ToString(), items[4].ToString(),
-                        items[5].ToString(), items[6].ToString(), items[7].ToString(), items[8].ToString(), items[9].ToString(), items[10].ToString());
+                    packages.Rows.Add(items[0], items[1], items[2], items[3], items[4],
+                        items[5], items[6], items[7], items[8], items[9], items[10]);
                 }
 
                 return packages;
