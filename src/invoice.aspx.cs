@@ -185,11 +185,9 @@ namespace ComputerStore
 
                 object result = cmd.ExecuteScalar();
                 conn.Close();
-                string value = "";
                 if (result != null)
                 {
-                    value = Convert.ToString(result);
-                    return value;
+                    return Convert.ToString(result);
                 }
                 return "Error!";
             }

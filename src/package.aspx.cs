@@ -311,7 +311,6 @@ namespace ComputerStore
             string packageQuantity = quantity.Value;
             string packagePrice = prodPrice.Text.Substring(1);
             string monitorModel = monitorsList.SelectedValue;
-            string monitorImgLink = monitorsImg.ImageUrl;
 
             string keyboardModel = keyboardsList.SelectedValue;
             string miceModel = miceList.SelectedValue;
@@ -328,9 +327,7 @@ namespace ComputerStore
                 return;
             }
 
-            string temp = Request.Cookies["packageOrders"].Value;
-
-            int index = Array.FindIndex(temp.Split('|'), entry => entry.StartsWith(packageId + ","));
+            int index = Array.FindIndex(Request.Cookies["packageOrders"].Value.Split('|'), entry => entry.StartsWith(packageId + ","));
 
             if (index != -1)
             {

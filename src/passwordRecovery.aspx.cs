@@ -12,7 +12,6 @@ namespace ComputerStore
     public partial class passwordRecovery : System.Web.UI.Page
     {
         private DataSet questionsAndAnswers;
-        private string confirmedUsername = "";
         protected void Page_Load(object sender, EventArgs e)
         {
 
@@ -35,8 +34,7 @@ namespace ComputerStore
                 question2Label.Text = questionsAndAnswers.Tables[0].Rows[0]["question2"].ToString();
                 question3Label.Text = questionsAndAnswers.Tables[0].Rows[0]["question3"].ToString();
                 securityQuestionsPanel.Visible = true;
-                confirmedUsername = username;
-                Session["recoveryUsername"] = confirmedUsername;
+                Session["recoveryUsername"] = username;
                 usernameInput.Value = "";
                 usernameLabel.Visible = false;
                 usernameInput.Visible = false;
@@ -91,7 +89,6 @@ namespace ComputerStore
             string username = Session["recoveryUsername"].ToString();
             string table = "customers";
 
-            int result = 0;
             MySqlCommand command = new MySqlCommand();
 
             command.CommandText = "UPDATE `" + table + "` SET password=@password WHERE `" + table + "`.`username`=@username;";
@@ -99,7 +96,7 @@ namespace ComputerStore
             command.Parameters.AddWithValue("@username", username);
 
             command.Connection = connection;
-            result = command.ExecuteNonQuery();
+            int result = command.ExecuteNonQuery();
 
             if (connection.State != System.Data.ConnectionState.Closed)
             {

@@ -288,17 +288,13 @@ namespace ComputerStore
             
             products.Columns.AddRange(new DataColumn[3] { new DataColumn("type"), new DataColumn("model"), new DataColumn("quantity") });
 
-            string valFromCookie = "";
-            string itemFromCookie = "";
             string[] items = new string[3];
             if (Request.Cookies["productOrders"] != null)
             {
-                valFromCookie = Request.Cookies["productOrders"].Value;
+                string valFromCookie = Request.Cookies["productOrders"].Value;
 
-                foreach (var x in valFromCookie.Split('|'))
+                foreach (string itemFromCookie in valFromCookie.Split('|')) //orderitems
                 {
-                    itemFromCookie = x; //orderitems
-
                     string[] splitText = itemFromCookie.Split(',');
                     if (splitText.Length != items.Length)
                     {
@@ -328,17 +324,13 @@ namespace ComputerStore
                 new DataColumn("mouse"),new DataColumn("harddrive"),new DataColumn("ram"),
                 new DataColumn("cpu"),new DataColumn("gpu"),new DataColumn("operatingsys") });
 
-            string valFromCookie = "";
-            string itemFromCookie = "";
             string[] items = new string[11];
             if (Request.Cookies["packageOrders"] != null)
             {
-                valFromCookie = Request.Cookies["packageOrders"].Value;
+                string valFromCookie = Request.Cookies["packageOrders"].Value;
 
-                foreach (var x in valFromCookie.Split('|'))
+                foreach (string itemFromCookie in valFromCookie.Split('|')) //orderitems
                 {
-                    itemFromCookie = x; //orderitems
-
                     string[] splitText = itemFromCookie.Split(',');
                     if (splitText.Length != items.Length)
                     {

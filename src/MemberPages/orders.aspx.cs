@@ -12,8 +12,7 @@ namespace ComputerStore.MemberPages
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            string prevOrders = "";
-            prevOrders = getPrevOrders();
+            string prevOrders = getPrevOrders();
 
             if (prevOrders != ""){
                 orderHolder.Text = prevOrders;
