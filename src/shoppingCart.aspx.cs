@@ -286,9 +286,9 @@ namespace ComputerStore
         {
             DataTable products = new DataTable();
             
-            products.Columns.AddRange(new DataColumn[3] { new DataColumn("type"), new DataColumn("model"), new DataColumn("quantity") });
+            products.Columns.AddRange(new DataColumn[] { new DataColumn("type"), new DataColumn("model"), new DataColumn("quantity") });
 
-            string[] items = new string[3];
+            string[] items = new string[products.Columns.Count];
             if (Request.Cookies["productOrders"] != null)
             {
                 string valFromCookie = Request.Cookies["productOrders"].Value;
@@ -319,12 +319,12 @@ namespace ComputerStore
         {
             DataTable packages = new DataTable();
 
-            packages.Columns.AddRange(new DataColumn[11] { new DataColumn("model"), new DataColumn("quantity"), 
+            packages.Columns.AddRange(new DataColumn[] { new DataColumn("model"), new DataColumn("quantity"), 
                 new DataColumn("price"),new DataColumn("monitor"),new DataColumn("keyboard"),
                 new DataColumn("mouse"),new DataColumn("harddrive"),new DataColumn("ram"),
                 new DataColumn("cpu"),new DataColumn("gpu"),new DataColumn("operatingsys") });
 
-            string[] items = new string[11];
+            string[] items = new string[packages.Columns.Count];
             if (Request.Cookies["packageOrders"] != null)
             {
                 string valFromCookie = Request.Cookies["packageOrders"].Value;
