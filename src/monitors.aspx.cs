@@ -21,11 +21,11 @@ namespace ComputerStore
             productGridHolder.Text = getProductInfo(0);
             productGridHolder2.Text = getProductInfo(5);
         }
-        protected string getProductInfo(int x)
+        protected string getProductInfo(int startRecord)
         {
             StringWriter sw = new StringWriter();
             string type = Request.QueryString["type"].ToString();
-            DataSet theRows = GetProductRows(x);
+            DataSet theRows = GetProductRows(startRecord);
             int index = 0;
 
             using (HtmlTextWriter writer = new HtmlTextWriter(sw))
@@ -42,9 +42,9 @@ namespace ComputerStore
                         divClass += " last";
                     }
 
-                    string imageID = "prodcatImage";
-                    string descId = "smallDesc";
-                    string priceID = "smallPrice";
+                    string imageClass = "prodcatImage";
+                    string descClass = "smallDesc";
+                    string priceClass = "smallPrice";
                     string prodURL = "product.aspx?model=" + model + "&type=" + type;
 
                     //for packages so that product.aspx is not used
@@ -61,7 +61,7 @@ namespace ComputerStore
 
                     //image link
                     writer.AddAttribute(HtmlTextWriterAttribute.Href, prodURL);
-                    writer.AddAttribute(HtmlTextWriterAttribute.Class, imageID);
+                    writer.AddAttribute(HtmlTextWriterAttribute.Class, imageClass);
                     writer.RenderBeginTag("a");
 
                     writer.AddAttribute(HtmlTextWriterAttribute.Src, imgURL);
@@ -78,7 +78,7 @@ namespace ComputerStore
                     //desc link
                     writer.AddAttribute(HtmlTextWriterAttribute.Href, prodURL);
                     writer.RenderBeginTag("a");
-                    writer.AddAttribute(HtmlTextWriterAttribute.Class, descId);
+                    writer.AddAttribute(HtmlTextWriterAttribute.Class, descClass);
                     writer.RenderBeginTag("div");
                     writer.Write(name);
                     writer.RenderEndTag(); //closes div
@@ -86,7 +86,7 @@ namespace ComputerStore
                     //end desc link
 
                     //price div
-                    writer.AddAttribute(HtmlTextWriterAttribute.Class, priceID);
+                    writer.AddAttribute(HtmlTextWriterAttribute.Class, priceClass);
                     writer.RenderBeginTag("div");
                     writer.Write("$" + price); //adds a div and gives it a class of smallprice with the prcie in it
                     writer.RenderEndTag(); // closes div
@@ -104,7 +104,7 @@ namespace ComputerStore
             return sw.ToString();
         }
 
-        private DataSet GetProductRows(int x)
+        private DataSet GetProductRows(int startRecord)
         {
             MySqlConnection conn = new MySqlConnection();
             conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
@@ -116,7 +116,7 @@ namespace ComputerStore
             {
                 conn.Open();
                 MySqlDataAdapter da = new MySqlDataAdapter(sql, conn);
-                da.Fill(ds, x, 5, type);
+                da.Fill(ds, startRecord, 5, type);
             }
             catch (Exception e)
             {

@@ -35,21 +35,21 @@ namespace ComputerStore
             string reviewText = theReview.Text;
             string rating = getRating();
             string reviewerName = theName.Text;
-            string message = "Thank you for your product review, it has been submitted successfully and should be visible right away!";
-            string message2 = "Thank you for your package review, it has been submitted successfully and should be visible right away!";
+            string productMessage = "Thank you for your product review, it has been submitted successfully and should be visible right away!";
+            string packageMessage = "Thank you for your package review, it has been submitted successfully and should be visible right away!";
 
             if (!submitRev(reviewTitle, reviewText, rating, reviewerName))
             {
-                message = message2 = "Unfortunately your review was not submitted successfully, please try again later.";
+                productMessage = packageMessage = "Unfortunately your review was not submitted successfully, please try again later.";
             }
 
             if(type == "packages")
             {
-                ScriptManager.RegisterClientScriptBlock(this.Page, GetType(), "Script1", "alert('" + message2 + "'); window.location.href = 'package.aspx?model=" + HttpUtility.JavaScriptStringEncode(model) + "';", true);
+                ScriptManager.RegisterClientScriptBlock(this.Page, GetType(), "Script1", "alert('" + packageMessage + "'); window.location.href = 'package.aspx?model=" + HttpUtility.JavaScriptStringEncode(model) + "';", true);
 
             }else
             {
-                ScriptManager.RegisterClientScriptBlock(this.Page, GetType(), "Script1", "alert('" + message + "'); window.location.href = 'product.aspx?model=" + HttpUtility.JavaScriptStringEncode(model) + "&type=" + HttpUtility.JavaScriptStringEncode(type) + "';", true);
+                ScriptManager.RegisterClientScriptBlock(this.Page, GetType(), "Script1", "alert('" + productMessage + "'); window.location.href = 'product.aspx?model=" + HttpUtility.JavaScriptStringEncode(model) + "&type=" + HttpUtility.JavaScriptStringEncode(type) + "';", true);
 
             }
             
@@ -62,7 +62,7 @@ namespace ComputerStore
             conn.ConnectionString = System.Configuration.ConfigurationManager.ConnectionStrings["fcs"].ConnectionString;
 
             string todaysDate = DateTime.Today.ToString("dd-MM-yyyy");
-            bool resultMessage = true;
+            bool submitted = true;
 
 
             try
@@ -81,21 +81,21 @@ namespace ComputerStore
                 command.Connection.Open();
                 if(command.ExecuteNonQuery() == 0)
                 {
-                    resultMessage = false;
+                    submitted = false;
                 }
             }
             catch (MySqlException err)
             {
 
                 Console.WriteLine(err.Message);
-                resultMessage = false;
+                submitted = false;
             }
             finally
             {
                 conn.Close();
             }
 
-            return resultMessage;
+            return submitted;
 
         }
 

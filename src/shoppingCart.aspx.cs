@@ -445,23 +445,23 @@ namespace ComputerStore
                             packageCmd.Parameters.Add("@price", MySqlDbType.VarChar);
                             packageCmd.Parameters.Add("@package_model", MySqlDbType.VarChar);
 
-                            foreach (DataRow product in packageItems.Rows)
+                            foreach (DataRow orderedPackage in packageItems.Rows)
                             {
-                                packageCmd.Parameters["@package_model"].Value = product["model"].ToString();
+                                packageCmd.Parameters["@package_model"].Value = orderedPackage["model"].ToString();
 
-                                string prodQuantity = product["quantity"].ToString();
+                                string prodQuantity = orderedPackage["quantity"].ToString();
                                 if (prodQuantity != "0")
                                 {
-                                    packageCmd.Parameters["@quantity"].Value = product["quantity"].ToString();
-                                    packageCmd.Parameters["@price"].Value = getColValue("price", "packages", product["model"].ToString());
-                                    packageCmd.Parameters["@monitor_model"].Value = product["monitor"].ToString();
-                                    packageCmd.Parameters["@keyboard_model"].Value = product["keyboard"].ToString();
-                                    packageCmd.Parameters["@mouse_model"].Value = product["mouse"].ToString();
-                                    packageCmd.Parameters["@harddrive_model"].Value = product["harddrive"].ToString();
-                                    packageCmd.Parameters["@ram_model"].Value = product["ram"].ToString();
-                                    packageCmd.Parameters["@cpu_model"].Value = product["cpu"].ToString();
-                                    packageCmd.Parameters["@gpu_model"].Value = product["gpu"].ToString();
-                                    packageCmd.Parameters["@os_model"].Value = product["operatingsys"].ToString();
+                                    packageCmd.Parameters["@quantity"].Value = orderedPackage["quantity"].ToString();
+                                    packageCmd.Parameters["@price"].Value = getColValue("price", "packages", orderedPackage["model"].ToString());
+                                    packageCmd.Parameters["@monitor_model"].Value = orderedPackage["monitor"].ToString();
+                                    packageCmd.Parameters["@keyboard_model"].Value = orderedPackage["keyboard"].ToString();
+                                    packageCmd.Parameters["@mouse_model"].Value = orderedPackage["mouse"].ToString();
+                                    packageCmd.Parameters["@harddrive_model"].Value = orderedPackage["harddrive"].ToString();
+                                    packageCmd.Parameters["@ram_model"].Value = orderedPackage["ram"].ToString();
+                                    packageCmd.Parameters["@cpu_model"].Value = orderedPackage["cpu"].ToString();
+                                    packageCmd.Parameters["@gpu_model"].Value = orderedPackage["gpu"].ToString();
+                                    packageCmd.Parameters["@os_model"].Value = orderedPackage["operatingsys"].ToString();
 
                                     packageCmd.Connection = conn;
                                     //execute query
