@@ -14,6 +14,9 @@ namespace ComputerStore.Tests
         // The Maildir that the mail server's stand-in writes each message into.
         static readonly string Inbox = Path.Combine(Environment.GetEnvironmentVariable("MAIL_DIR") ?? "MAIL_DIR is not set", "new");
 
+        // The UTF-8 body of a message that the stand-in wrote, which is sent in base64.
+        static string Body(string mail) => Encoding.UTF8.GetString(Convert.FromBase64String(mail.Substring(mail.IndexOf("\n\n"))));
+
         static string PostQuestion(string subject, string question)
         {
             var visitor = new Visitor();
@@ -32,7 +35,7 @@ namespace ComputerStore.Tests
             Assert.Contains("window.location.href = 'default.aspx'", html);
 
             string mail = Directory.GetFiles(Inbox).Select(File.ReadAllText).Single(m => m.Contains("Subject: " + subject));
-            string body = Encoding.UTF8.GetString(Convert.FromBase64String(mail.Substring(mail.IndexOf("\n\n"))));
+            string body = Body(mail);
             Assert.Contains("From: Pat Kim", body);
             Assert.Contains("Client Email Address: pat@example.com", body);
             Assert.Contains(question, body);
@@ -69,12 +72,12 @@ namespace ComputerStore.Tests
         }
 
         [Fact]
-        public void MalformedEmailOrEmptyFieldSendsNothing()
+        public void MalformedEmailOrEmptyFieldSendsNothingUntilMended()
         {
-            int before = Directory.GetFiles(Inbox).Length;
+            string[] before = Directory.GetFiles(Inbox);
             using var browser = new Browser();
             browser.Open("contact.aspx");
-            browser.Control("name").SendKeys("Pat");
+            browser.Control("name").SendKeys("Zoë Lefèvre");
             browser.Control("email").SendKeys("pat.example.com");
             browser.Control("subject").SendKeys("Hello");
             browser.Control("question").SendKeys("Anyone there?");
@@ -87,7 +90,12 @@ namespace ComputerStore.Tests
             browser.Control("btnSubmit").Click();
             Assert.False(browser.Control("RegularExpressionValidator23").Displayed);
             Assert.True(browser.Shows("RequiredFieldValidator3"));
-            Assert.Equal(before, Directory.GetFiles(Inbox).Length);
+            Assert.Equal(before.Length, Directory.GetFiles(Inbox).Length);
+
+            // The mended form is sent with the accented letters as typed.
+            browser.Control("question").SendKeys("Anyone there?");
+            browser.ClickAndWait(browser.Control("btnSubmit"), true);
+            Assert.Contains("From: Zoë Lefèvre", Body(File.ReadAllText(Directory.GetFiles(Inbox).Except(before).Single())));
         }
     }
 }
